@@ -1,0 +1,10 @@
+namespace TalsaVia
+{   
+    public enum DataStatus
+    {
+        Null,
+        OK,
+        Error,
+        Empty
+    }
+}

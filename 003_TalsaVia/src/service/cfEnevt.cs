@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace TalsaVia.service
+{
+    public class cfEnevt
+    {
+        public cfEnevt()
+        {
+
+        }
+    }
+}
