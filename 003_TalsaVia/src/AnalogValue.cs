@@ -1,6 +1,5 @@
 using System;
 
-using BACnetGlobal;
 using BACnetEnums;
 
 namespace TalsaVia

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TalsaVia.BPObject;
 
 namespace TalsaVia
 {

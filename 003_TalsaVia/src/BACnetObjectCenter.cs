@@ -1,6 +1,6 @@
 namespace TalsaVia
 {
-    using BancetPioneer;
+    using TalsaVia.RallaTra;
     using TalsaVia.License;
     using Newtonsoft.Json;
     using System;
@@ -12,6 +12,8 @@ namespace TalsaVia
 
     public static class BACnetObjectCenter
     {
+        public const uint BACNET_MAX_INSTANCE = 0x3FFFFF;
+        public const ushort BACNET_BROADCAST_NETWORK = 0xFFFF;
         public static device myDevice;
         private static int bacnetPort = 0xbac0;
         private static System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
@@ -345,7 +347,7 @@ namespace TalsaVia
 
         public static void TimeSync()
         {
-            BACnetAPDU apdu = new timesync();
+            BacnetPDU apdu = new timesync();
             BACnet_Device_Address address = new BACnet_Device_Address();
             NPDU npdu = new NPDU(address);
             npdu.Apdu = apdu;

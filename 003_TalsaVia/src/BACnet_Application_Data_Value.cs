@@ -44,45 +44,45 @@ namespace TalsaVia
                     typeBoolean = bacdcode.decode_boolean(len_value_type);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_UNSIGNED_INT:
-                    len = bacdcode.decode_unsigned(apdu, len_value_type, out typeUnsigned_Int, pos);
+                    len = bacdcode.decode_unsigned(apdu, len_value_type, ref typeUnsigned_Int, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_SIGNED_INT:
-                    len = bacdcode.decode_signed(apdu, len_value_type, out typeSigned_Int, pos);
+                    len = bacdcode.decode_signed(apdu, len_value_type, ref typeSigned_Int, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_REAL:
-                    len = bacreal.decode_real_safe(apdu, len_value_type, out typeReal, pos);
+                    len = bacreal.decode_real_safe(apdu, len_value_type, ref typeReal, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_DOUBLE:
-                    len = bacreal.decode_double_safe(apdu, len_value_type, out typeDouble, pos);
+                    len = bacreal.decode_double_safe(apdu, len_value_type, ref typeDouble, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_OCTET_STRING:
-                    len = bacdcode.decode_octet_string(apdu, len_value_type, out typeOctet_String, pos);
+                    len = bacdcode.decode_octet_string(apdu, len_value_type, ref typeOctet_String, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_CHARACTER_STRING:
-                    len = bacdcode.decode_character_string(apdu, len_value_type, out typeCharacter_String, pos);
+                    len = bacdcode.decode_character_string(apdu, len_value_type, ref typeCharacter_String, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_BIT_STRING:
-                    len = bacdcode.decode_bitstring(apdu, len_value_type, out typeBit_String, pos);
+                    len = bacdcode.decode_bitstring(apdu, len_value_type, ref typeBit_String, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_ENUMERATED:
-                    len = bacdcode.decode_enumerated(apdu, len_value_type, out typeEnumerated, pos);
+                    len = bacdcode.decode_enumerated(apdu, len_value_type, ref typeEnumerated, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_DATE:
-                    len = BACnetDateTime.decodeDate(apdu, len_value_type, out typeDate, pos);
+                    len = BACnetDateTime.decodeDate(apdu, len_value_type, ref typeDate, pos);
                     if (apdu.Length == (len + pos + 5) && apdu[len + pos] == 0xB4) // Date + Time
                     {
-                        BACnetDateTime.decodeTime(apdu, len_value_type, out typeTime, (int)pos + len + 1);
+                        BACnetDateTime.decodeTime(apdu, len_value_type, ref typeTime, (int)pos + len + 1);
                     }
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_TIME:
-                    len = BACnetDateTime.decodeTime(apdu, len_value_type, out typeTime, pos);
+                    len = BACnetDateTime.decodeTime(apdu, len_value_type, ref typeTime, pos);
                     break;
                 case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_OBJECT_ID:
                     UInt16 type = 0;
                     uint instance = 0;
                     if(len_value_type == 4) // 객체 ID의 값
                     {
-                        len = bacdcode.decode_object_id(apdu, out type, out instance, pos);
+                        len = bacdcode.decode_object_id(apdu, ref type, ref instance, pos);
                         if (type < 54)
                         {
                             typeObject = new BACnetObjectIdentifier((BACnetEnums.BACNET_OBJECT_TYPE)type, instance);
@@ -91,7 +91,7 @@ namespace TalsaVia
 
                         while((apdu.Length >= (pos + 5)) && apdu[pos] == 0xC4) // Object Identifier Tag : 1100 0100
                         {
-                            len = bacdcode.decode_object_id(apdu, out type, out instance, pos + 1);
+                            len = bacdcode.decode_object_id(apdu, ref type, ref instance, pos + 1);
                             if (len > 0 && type < 54)
                             {
                                 objs.Add(new BACnetObjectIdentifier((BACnetEnums.BACNET_OBJECT_TYPE)type, instance));
@@ -464,7 +464,7 @@ namespace TalsaVia
 
             if (apdu != null)
             {
-                apdu_len = bacdcode.decode_tag_number_and_value(apdu, out tag_number, out len_value_type, 0);
+                apdu_len = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value_type, 0);
                 if (apdu_len > 0)
                 {
                     len += apdu_len;

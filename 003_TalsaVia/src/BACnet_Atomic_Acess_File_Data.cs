@@ -1,4 +1,3 @@
-using BacDataBase;
 
 namespace TalsaVia
 {

@@ -8,7 +8,6 @@ using netsock = System.Net.Sockets;
 
 using System.Windows.Forms;
 using System.Collections.Generic;
-using TalsaVia.settings;
 using TalsaVia.service;
 
 

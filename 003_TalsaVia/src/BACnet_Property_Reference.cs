@@ -1,5 +1,4 @@
 using System;
-using BacDataBase;
 
 namespace TalsaVia
 {

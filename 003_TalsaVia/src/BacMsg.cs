@@ -4,7 +4,6 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Management;
-using PRIVOVO_Control;
 
 namespace TalsaVia
 {

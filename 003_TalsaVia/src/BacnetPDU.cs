@@ -10,7 +10,6 @@ using f = System.IO.Ports;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using TalsaVia.service;
-using TalsaVia.settings;
 
 namespace TalsaVia
 {

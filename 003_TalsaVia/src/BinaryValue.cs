@@ -1,4 +1,3 @@
-using BACnetGlobal;
 using BACnetEnums;
 
 namespace TalsaVia

@@ -43,7 +43,7 @@ namespace TalsaVia
                         for (int ii = 0; ii < this.BACnetReadAccessDatas[i].listOfProperties.Count; ii++)
                         {
                             encode.Add(bacdcode.encode_context_enumerated(0, (UInt32)this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyIdentifier));//[0]
-                            if (this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex != BacnetCommon.ASN1_ARRAY_ALL &&
+                            if (this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL &&
                                 this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyIdentifier != BACnetEnums.BACNET_PROPERTY_ID.PROP_PRESENT_VALUE)
                             {
                                 encode.Add(bacdcode.encode_context_unsigned(1, this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex));//[{1}]
@@ -166,7 +166,7 @@ namespace TalsaVia
                         error_code = BACnetEnums.BACNET_ERROR_CODE.ERROR_CODE_REJECT_MISSING_REQUIRED_PARAMETER;
                         return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_REJECT;
                     }
-                    arrayindex = BacnetCommon.ASN1_ARRAY_ALL;
+                    arrayindex = BACnetConst.BACNET_ARRAY_ALL;
 
                     if (bacdcode.IS_CONTEXT_SPECIFIC(apdu, pos) && !bacdcode.IS_CLOSING_TAG(apdu, pos))
                     {
@@ -278,7 +278,7 @@ namespace TalsaVia
                 for (int ii = 0; ii < this.BACnetReadAccessDatas[i].listOfProperties.Count; ii++)
                 {
                     encode.Add(bacdcode.encode_context_enumerated(2, (UInt32)this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyIdentifier));
-                    if (this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex != BacnetCommon.ASN1_ARRAY_ALL)
+                    if (this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL)
                         encode.Add(bacdcode.encode_context_unsigned(3, this.BACnetReadAccessDatas[i].listOfProperties[ii].propertyArrayIndex));
 
                     if (this.BACnetReadAccessDatas[i].listOfProperties[ii].error_class != BACnetEnums.BACNET_ERROR_CLASS.LAST_PROPRIETARY_ERROR_CLASS)

@@ -100,7 +100,7 @@ namespace TalsaVia
                 {
                     len = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value, pos);
                     pos += len;
-                    if (tag_number == (byte)BACnet_Application_Tags.BACNET_APPLICATION_TAG_UNSIGNED_INT)
+                    if (tag_number == (byte)BACnetEnums.BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_UNSIGNED_INT)
                     {
                         if(pos < apdu.Length)
                         {
@@ -143,7 +143,7 @@ namespace TalsaVia
                 byte[] apdu_init = new byte[3];
                 apdu_init[0] = ((byte)BACnetEnums.BACNET_PDU_TYPE.PDU_TYPE_COMPLEX_ACK); /* complex ACK service */
                 apdu_init[1] = invoke_id; /* original invoke id from request */
-                apdu_init[2] = ((byte)BACnet_Confirmed_Service_Choice.SERVICE_CONFIRMED_READ_PROPERTY); /* ReadPropertyAck service */
+                apdu_init[2] = ((byte)BACnetEnums.BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_READ_PROPERTY); /* ReadPropertyAck service */
 
                 /* service ack follows */
 

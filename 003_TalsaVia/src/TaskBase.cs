@@ -7,7 +7,6 @@ using net = System.Net;
 using netsock = System.Net.Sockets;
 
 using System.Windows.Forms;
-using TalsaVia.settings;
 using TalsaVia.service;
 
 namespace TalsaVia
@@ -71,6 +70,18 @@ namespace TalsaVia
             {
                 return this.status == BACnetObject_Access_State.Timeout;
             }
+        }
+        /// <summary>
+        /// 檔案讀寫每一區塊的大小, 依設備的 max APDU
+        /// </summary>
+        protected static int ChunkSize(Address_Cache_Entry addr)
+        {
+            int size = addr.max_apdu - 10;
+            if (addr.max_apdu >= 64 && addr.max_apdu <= 2048)
+                size = (int)(addr.max_apdu / 2);
+            else if (addr.max_apdu > 2048)
+                size = 1024;
+            return ((size + 63) / 64) * 64;
         }
         public virtual void Update(object obj) { }
         public virtual void Close() {

@@ -46,7 +46,7 @@ namespace TalsaVia
                 List<byte[]> temp = new List<byte[]>();
                 temp.Add(base.Encode);
 
-                if (low_limit < BACnetEnums.BACNET_MAX_INSTANCE && high_limit < BACnetEnums.BACNET_MAX_INSTANCE)
+                if (low_limit < BACnetObjectCenter.BACNET_MAX_INSTANCE && high_limit < BACnetObjectCenter.BACNET_MAX_INSTANCE)
                 {
                     temp.Add(bacdcode.encode_context_unsigned(0, low_limit));
                     temp.Add(bacdcode.encode_context_unsigned(1, high_limit));
@@ -69,7 +69,7 @@ namespace TalsaVia
                         return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_ERROR;
                     pos = pos + Index;
                     Index = bacdcode.decode_unsigned(apdu, len, ref unsigned_value, pos);
-                    if (unsigned_value <= BACnetEnums.BACNET_MAX_INSTANCE)
+                    if (unsigned_value <= BACnetObjectCenter.BACNET_MAX_INSTANCE)
                     {
                         low_limit = unsigned_value;
                     }
@@ -81,7 +81,7 @@ namespace TalsaVia
                     pos = pos + Index;
                     Index = bacdcode.decode_unsigned(apdu, len, ref unsigned_value, pos);
 
-                    if (unsigned_value <= BACnetEnums.BACNET_MAX_INSTANCE)
+                    if (unsigned_value <= BACnetObjectCenter.BACNET_MAX_INSTANCE)
                     {
                         high_limit = unsigned_value;
                     }
@@ -101,7 +101,7 @@ namespace TalsaVia
         {
             get
             {
-                if (low_limit < BACnetEnums.BACNET_MAX_INSTANCE && high_limit < BACnetEnums.BACNET_MAX_INSTANCE)
+                if (low_limit < BACnetObjectCenter.BACNET_MAX_INSTANCE && high_limit < BACnetObjectCenter.BACNET_MAX_INSTANCE)
                 {
                     return "\nWho is device : " + low_limit.ToString() + "~" + high_limit.ToString();
                 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using BACnetEnums;
-using BACnetGlobal;
 
 
 
@@ -113,12 +112,7 @@ namespace TalsaVia
                             Address_Cache_Entry addr = Address.address_bind_request(objdata.Device_Id);
                             if (addr != null)
                             {
-                                int size = addr.max_apdu - 10;
-                                if (addr.max_apdu >= 64 && addr.max_apdu <= 2048)
-                                    size = (int)(addr.max_apdu / 2);
-                                else if (addr.max_apdu > 2048)
-                                    size = 1024;
-                                size = ((size + 63) / 64) * 64;
+                                int size = ChunkSize(addr);
                                 int fstart = 0;
                                 while (fstart < length)
                                 {

@@ -1,9 +1,5 @@
-using TalsaVia.BacnetBase.Json;
 using TalsaVia.service;
-using TalsaVia.service.REST;
-using TalsaVia.settings;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Schema;
 using system = System;
 using m = System.Math;
 using t = System.Threading;
@@ -14,7 +10,6 @@ using driver=System.Net;
 
 using camTool = System.Collections.Generic;
 
-using middle;
 
 
 namespace TalsaVia

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using BralaNex.Project;
-using BralaNex.Language;
+using Language;
 
 namespace BralaNex.DDC
 {

@@ -1,6 +1,6 @@
 namespace BralaNex.DDC
 {
-    using BralaNex.Language;
+    using Language;
     using BralaNex.Utility;
 
     public class Func_frombcd : FunctionBaseClass

@@ -1,3 +1,5 @@
+using BACnetEnums;
+
 namespace TalsaVia.BacnetBase
 {
     public class BACNET_PROPERTY_STATE

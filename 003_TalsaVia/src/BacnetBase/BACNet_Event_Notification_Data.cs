@@ -4,7 +4,6 @@
  * BACnet_Event_Notification_Data without null checks. NotificationParams groups the per-event-type
  * parameter blocks, each also created up front, and UnsignedRange is one of those blocks.
  */
-using BACnetAPP.App_Code;
 using System.Windows.Forms;
 
 namespace TalsaVia.BacnetBase

@@ -1,5 +1,3 @@
-using TalsaVia.BacnetBase.Json;
-using TalsaVia.settings;
 
 
 namespace TalsaVia.BacnetBase

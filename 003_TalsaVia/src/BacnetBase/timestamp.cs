@@ -1,4 +1,3 @@
-using PRIVOVO_Control;
 
 namespace TalsaVia.BacnetBase
 {

@@ -311,7 +311,7 @@ namespace TalsaVia.RallaTra
             {
                 string PropStr = Obj.listOfProperties[0].propertyIdentifier.ToString();//PROP_OBJECT_NAME
                 PropStr = bacutility.EnumName(PropStr.Substring("PROP_".Length));
-                if (Obj.listOfProperties[0].propertyArrayIndex != BACnet_Limit.BACNET_ARRAY_ALL)
+                if (Obj.listOfProperties[0].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL)
                 {
                     if (BACnetPropertyTag.BACNET_PROPERTY_isArray[(int)Obj.listOfProperties[0].propertyIdentifier] == BACnetPropertyTag.BacnetPropertyArrayType.Array
                         || Obj.listOfProperties[0].propertyArrayIndex != 0)
