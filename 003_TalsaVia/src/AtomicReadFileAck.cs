@@ -28,7 +28,7 @@ namespace TalsaVia
                     pos += len;
                     if (!has_bytes(apdu, pos, 1))
                         return false;
-                    if (bacdcode.decode_is_opening_tag_number(apdu, (int)BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_STREAM_ACCESS, pos))//stream
+                    if (bacdcode.decode_is_opening_tag_number(apdu, 0, pos))//stream
                     {
                         BACnetReadFileData.access = BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_STREAM_ACCESS;
                         pos += 1;
@@ -52,11 +52,11 @@ namespace TalsaVia
                         pos += bacdcode.decode_octet_string(apdu, len_value, ref BACnetReadFileData.fileData.value, pos);
                         if (!has_bytes(apdu, pos, 1))
                             return false;
-                        if (!bacdcode.decode_is_closing_tag_number(apdu, (int)BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_STREAM_ACCESS, pos))
+                        if (!bacdcode.decode_is_closing_tag_number(apdu, 0, pos))
                             return false;
                         pos++;
                     }
-                    else if (bacdcode.decode_is_opening_tag_number(apdu, (int)BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_RECORD_ACCESS, pos))//record
+                    else if (bacdcode.decode_is_opening_tag_number(apdu, 1, pos))//record
                     {
                         BACnetReadFileData.access = BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_RECORD_ACCESS;
                         pos++;
@@ -89,7 +89,7 @@ namespace TalsaVia
                         pos += bacdcode.decode_octet_string(apdu, len_value, ref BACnetReadFileData.fileData.value, pos);
                         if (!has_bytes(apdu, pos, 1))
                             return false;
-                        if (!bacdcode.decode_is_closing_tag_number(apdu, (int)BACnetEnums.BACNET_FILE_ACCESS_METHOD.FILE_RECORD_ACCESS, pos))
+                        if (!bacdcode.decode_is_closing_tag_number(apdu, 1, pos))
                             return false;
                         pos++;
                     }

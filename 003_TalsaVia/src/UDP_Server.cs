@@ -169,6 +169,7 @@ namespace TalsaVia
                 serverSocket = new Socket(AddressFamily.InterNetwork,
                                                        SocketType.Dgram,
                                                        ProtocolType.Udp);
+                serverSocket.EnableBroadcast = true;
 
                 //Initialise the IPEndPoint for the server
                 IPEndPoint server = new IPEndPoint(myIP, port);
