@@ -681,6 +681,15 @@ namespace BralaNex {
             }
         }
 
+        private void tsmiOpen_Click(object sender, EventArgs e)
+        {
+            // 開啟 .ddc 檔加入所選專案
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = UtilityClass.ddcFileFilter;
+            if (dlg.ShowDialog() == DialogResult.OK)
+                AddProjectDDC(dlg.FileName, File.ReadAllText(dlg.FileName));
+        }
+
         private void tsmiDel_Click(object sender, EventArgs e)
         {
             // Only file nodes can be removed here, and only after the user confirms.
@@ -987,6 +996,7 @@ namespace BralaNex {
             this.tsmiOpen.Name = "tsmiOpen";
             this.tsmiOpen.Size = new System.Drawing.Size(118, 22);
             this.tsmiOpen.Text = "開啟檔案";
+            this.tsmiOpen.Click += new System.EventHandler(this.tsmiOpen_Click);
             // 
             // tsmiSaveAs
             // 

@@ -30,7 +30,7 @@ namespace BralaNex.DDC
 				return sOutBeNumerical;
 			}
 			
-			if (this.isParameterOutOfRange(1, 100, 1)) {
+			if (this.isParameterOutOfRange(1, 100, 1, false)) {
 				return this.sOutOfRange("step", 100, 1);
 			}
 			

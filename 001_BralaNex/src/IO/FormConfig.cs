@@ -690,6 +690,7 @@ namespace BralaNex.IO
                 object li = tscbDDC32e.SelectedItem;
                 tscbDDC32e.Items.Clear();
                 List<DDC32eFinder> dd = (List<DDC32eFinder>)tscbDDC32e.Tag;
+                dd.RemoveAll(d => d.Hostname == "0.0.0.0");  //选单索引须与列表一致
                 if (dd.Count > 0)
                 {
                     for (int i = 0; i < dd.Count; i++)

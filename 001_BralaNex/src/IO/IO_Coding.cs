@@ -368,7 +368,7 @@ namespace BralaNex.IO
                 while (offset + 12 < data.Length)          //定義
                 {
                     leng = OBJ_CODE_DESCR.getObjCodeDescr(data, offset, ref typeCode, ref instance);
-                    if (!OBJ_CODE_DESCR.isValidType(typeCode))
+                    if (!OBJ_CODE_DESCR.isValidType(typeCode) && typeCode != (int)IOV_Type.av && typeCode != (int)IOV_Type.bv)
                         break;
                     if (leng >= 12)
                         ddc_objs.Add(getBasicObject(data, offsetBase + leng, (IOV_Type)typeCode, instance));
@@ -386,7 +386,7 @@ namespace BralaNex.IO
                         ddc_objs.RemoveAt(i);
                     else if (code == DATA_HEAD_CODE.BV && ddc_objs[i].Type != IOV_Type.bv)
                         ddc_objs.RemoveAt(i);
-                    else if (code == DATA_HEAD_CODE.IO && ddc_objs[i].Type != IOV_Type.ii && ddc_objs[i].Type != IOV_Type.ao && ddc_objs[i].Type != IOV_Type.bi && ddc_objs[i].Type != IOV_Type.bo)
+                    else if (code == DATA_HEAD_CODE.IO && ddc_objs[i].Type != IOV_Type.ai && ddc_objs[i].Type != IOV_Type.ao && ddc_objs[i].Type != IOV_Type.bi && ddc_objs[i].Type != IOV_Type.bo)
                         ddc_objs.RemoveAt(i);
                 }
 

@@ -86,11 +86,11 @@ namespace BralaNex.IO
             {
                 cmbList[i].Items.Clear();
                 // Type 0 is always offered; type j is offered when bit j-1 of the port's mask is
-                // set. With a mask of 5 (binary 101) and at least four mask entries, types 0, 1
-                // and 3 are added.
+                // set. With a mask of 5 (binary 101), types 0, 1 and 3 are added; a port without
+                // a mask entry gets no types.
                 for (int j = 0; j < 10; j++)
                 {
-                    if (j < Port_CanBe.Length)
+                    if (i < Port_CanBe.Length)
                     {
                         if (j == 0)
                             cmbList[i].Items.Add(IO_Port.IO_Port_Text((IO_Type)j));

@@ -12,5 +12,17 @@ namespace BralaNex.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// 尋找控制器 (UDP 47832) 的廣播位址
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.255.255.255")]
+        public string BroadcastAddress {
+            get {
+                return ((string)(this["BroadcastAddress"]));
+            }
+        }
     }
 }

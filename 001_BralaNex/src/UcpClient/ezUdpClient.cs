@@ -104,7 +104,7 @@ namespace BralaNex.UcpClient
                 buffer.CopyTo(sendBytes, 5);
             }
             this.iAmLst = new List<DDC32eFinder>();
-            this.udpTo = new UdpClientWithTimeout("255.255.255.255", Finder_PORT, 0xfa0);
+            this.udpTo = new UdpClientWithTimeout(Properties.Settings.Default.BroadcastAddress, Finder_PORT, 0xfa0);
             this.udpTo.Send(sendBytes, sendBytes.Length);
             try
             {
@@ -181,7 +181,7 @@ namespace BralaNex.UcpClient
                 }
                 else
                 {
-                    this.udpTo = new UdpClientWithTimeout("255.255.255.255", Finder_PORT, 0xfa0);
+                    this.udpTo = new UdpClientWithTimeout(Properties.Settings.Default.BroadcastAddress, Finder_PORT, 0xfa0);
                 }
                 this.udpTo.Send(sendBytes, sendBytes.Length);
                 try
@@ -239,7 +239,7 @@ namespace BralaNex.UcpClient
                 }
                 else
                 {
-                    this.udpTo = new UdpClientWithTimeout("255.255.255.255", Finder_PORT, 0xfa0);
+                    this.udpTo = new UdpClientWithTimeout(Properties.Settings.Default.BroadcastAddress, Finder_PORT, 0xfa0);
                 }
                 this.udpTo.Send(sendBytes, sendBytes.Length);
                 try
@@ -309,7 +309,7 @@ namespace BralaNex.UcpClient
                 }
                 else
                 {
-                    this.udpTo = new UdpClientWithTimeout("255.255.255.255", Finder_PORT, 0xfa0);
+                    this.udpTo = new UdpClientWithTimeout(Properties.Settings.Default.BroadcastAddress, Finder_PORT, 0xfa0);
                 }
                 this.udpTo.Send(sendBytes, sendBytes.Length);
                 try

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using TalsaVia;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the BACnet stack on one thread with a message loop, as the tool window does (its timer is a Forms timer).
+    /// </summary>
+    public static class BacnetLoop
+    {
+        static Control control;
+
+        static BacnetLoop()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Control loop = null;
+            Thread thread = new Thread(() =>
+            {
+                loop = new Control();
+                IntPtr handle = loop.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            control = loop;
+            Run(() =>
+            {
+                BACnetObjectCenter.InterFaceName = "lo";
+                BACnetObjectCenter.Init(4190001, 47808, 50, 200);
+            });
+        }
+
+        public static T Run<T>(Func<T> f) { return (T)control.Invoke(f); }
+        public static void Run(Action a) { control.Invoke(a); }
+
+        public static bool WaitFor(Func<bool> done, int ms = 8000)
+        {
+            for (int t = 0; t < ms; t += 50)
+            {
+                if (Run(done))
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Polls a property the way the tool's tree does until it is no longer waiting.
+        /// </summary>
+        public static string Read(uint dev, BACnet_Read_Access_Data data, int ms = 8000)
+        {
+            string value = "";
+            WaitFor(() => !(value = BACnetObjectCenter.ReadObjectProperty(dev, data)).StartsWith("*Wait"), ms);
+            return value;
+        }
+    }
+
+    /// <summary>
+    /// The controller stand-in process on a loopback address.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public const uint Device = 1001;
+        readonly Process process;
+        public readonly List<string> Lines = new List<string>();
+
+        public StandIn()
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/ControllerStandIn/bin/Debug/ControllerStandIn.exe"));
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" 127.0.0.2 " + Device) { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (Lines) Lines.Add(e.Data); };
+            process.BeginOutputReadLine();
+            Thread.Sleep(1500);
+        }
+
+        public bool Logged(string text)
+        {
+            for (int t = 0; t < 5000; t += 100, Thread.Sleep(100))
+                lock (Lines)
+                    if (Lines.Exists(l => l.Contains(text)))
+                        return true;
+            return false;
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); } catch { }
+        }
+    }
+}

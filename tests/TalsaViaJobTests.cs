@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using BACnetEnums;
+using TalsaVia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The BACnet tool's jobs, through the stack as fmBancetPioneer joins it, against the controller stand-in on 127.0.0.2.
+    /// </summary>
+    public class TalsaViaJobTests : IClassFixture<StandIn>
+    {
+        const uint Dev = StandIn.Device;
+        readonly StandIn standIn;
+
+        public TalsaViaJobTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+            BacnetLoop.Run(() => Address.AskWhoIs(Dev));
+            BacnetLoop.WaitFor(() => Address.isRegisteredDevice(Dev));
+        }
+
+        static List<string> Walk(bacnetSacnClass scan)
+        {
+            List<string> values = new List<string>();
+            BacnetLoop.WaitFor(() =>
+            {
+                string v = scan.Value;
+                if (!v.StartsWith("*Wait") && !v.StartsWith("*Ready"))
+                    values.Add(v);
+                return scan.Ready;
+            }, 20000);
+            return values;
+        }
+
+        [Fact]
+        public void WhoIsListsTheStandIn()
+        {
+            ToolStripComboBox devices = new ToolStripComboBox();
+            BacnetLoop.Run(() => { Address.Clear(); Address.AskWhoIs(0, 4194302); });
+            Assert.True(BacnetLoop.WaitFor(() => { Address.updateDevices(devices); return devices.Items.Contains(Dev.ToString()); }));
+        }
+
+        [Fact]
+        public void ObjectListIsWalkedIntoObjects()
+        {
+            BACnet_Read_Access_Data count = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_DEVICE, 4194303, BACNET_PROPERTY_ID.PROP_OBJECT_LIST, 0);
+            uint nb = uint.Parse(BacnetLoop.Read(Dev, count));
+            List<string> objects = Walk(BacnetLoop.Run(() => new bacnetSacnClass(Dev, nb)));
+            Assert.Equal((int)nb, objects.Count);
+            Assert.Contains("ANALOG INPUT 1", objects.Select(o => o.ToUpper()));
+            Assert.Contains("FILE 676", objects.Select(o => o.ToUpper()));
+        }
+
+        [Fact]
+        public void ObjectPropertiesAreListedWithValuesAndErrors()
+        {
+            List<string> values = Walk(BacnetLoop.Run(() => new bacnetSacnClass(Dev, BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 1)));
+            Assert.Contains("Room temperature", values);
+            Assert.Contains("21.5", values);
+            Assert.Contains(values, v => v.StartsWith("*Err") && v.Contains("Unknown Property"));
+        }
+
+        [Fact]
+        public void WriteAtPriorityThenNullRelinquishes()
+        {
+            BACnet_Read_Access_Data pv8 = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE, 8);
+            BACnet_Read_Access_Data pv = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE);
+            Assert.True(BacnetLoop.Run(() => BACnetObjectCenter.WriteObjectProperty(Dev, pv8, "30")));
+            Assert.True(BacnetLoop.WaitFor(() => BACnetObjectCenter.ReadObjectProperty(Dev, pv) == "30"));
+            Assert.True(BacnetLoop.Run(() => BACnetObjectCenter.WriteObjectProperty(Dev, pv8, "Null")));
+            Assert.True(BacnetLoop.WaitFor(() => BACnetObjectCenter.ReadObjectProperty(Dev, pv) == "22"));
+        }
+
+        [Fact]
+        public void WhoHasFindsObjectByIdAndByName()
+        {
+            BacnetLoop.Run(() => HaveObjects.AskWhoHas(0, 4194302, BACNET_OBJECT_TYPE.OBJECT_BINARY_OUTPUT, 1));
+            Assert.True(BacnetLoop.WaitFor(() => HaveObjects.Objects.Any(o => o.DeviceInstance == Dev && o.ObjectName == "Fan command")));
+            BacnetLoop.Run(() => HaveObjects.AskWhoHas(0, 4194302, "Room setpoint"));
+            Assert.True(BacnetLoop.WaitFor(() => HaveObjects.Objects.Any(o => o.Type == BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE && o.ObjectInstance == 1)));
+        }
+
+        [Fact]
+        public void TimeSyncReachesTheController()
+        {
+            BacnetLoop.Run(() => BACnetObjectCenter.TimeSync());
+            Assert.True(standIn.Logged("TimeSynchronization " + DateTime.Now.ToString("yyyy-MM-dd")));
+        }
+
+        [Fact]
+        public void WrittenFileReadsBackTheSameBytes()
+        {
+            byte[] data = Enumerable.Range(0, 2000).Select(i => (byte)(i * 7)).ToArray();
+            awf_Task write = BacnetLoop.Run(() => new awf_Task(Dev, 677, data, false));
+            BacnetLoop.Run(() => BACnetObjectCenter.Task = write);
+            Assert.True(BacnetLoop.WaitFor(() => write.Ready || write.Error || write.Idle, 20000));
+            Assert.True(write.Ready, write.ErrorMessage);
+
+            arf_Task read = BacnetLoop.Run(() => new arf_Task(Dev, 677));
+            BacnetLoop.Run(() => BACnetObjectCenter.Task = read);
+            Assert.True(BacnetLoop.WaitFor(() => read.Ready || read.Error || read.Idle, 20000));
+            Assert.Equal(data, read.File);
+        }
+
+        [Fact]
+        public void DeviceThatDoesNotAnswerTimesOut()
+        {
+            BACnet_Read_Access_Data name = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_DEVICE, 4194303, BACNET_PROPERTY_ID.PROP_OBJECT_NAME);
+            Assert.StartsWith("*Timeout", BacnetLoop.Read(1002, name, 30000));
+        }
+
+        static byte[] Ask(UdpClient client, byte[] apdu, bool confirmed)
+        {
+            byte[] frame = new byte[] { 0x81, 0x0A, 0, 0, 0x01, (byte)(confirmed ? 0x04 : 0x00) }.Concat(apdu).ToArray();
+            frame[3] = (byte)frame.Length;
+            client.Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, 47808));
+            IPEndPoint from = null;
+            byte[] reply = client.Receive(ref from);
+            return reply.Skip(6).ToArray();
+        }
+
+        [Fact]
+        public void OwnDeviceAnswersAnotherAddress()
+        {
+            uint me = BacnetLoop.Run(() => BACnetObjectCenter.myDevice.DeviceInstance);
+            using (UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 47808)))
+            {
+                client.Client.ReceiveTimeout = 5000;
+                Assert.Equal(new byte[] { 0x10, 0x00 }, Ask(client, new byte[] { 0x10, 0x08 }, false).Take(2).ToArray());
+
+                ReadPropertyRequest rp = new ReadPropertyRequest();
+                rp.BACnetReadAccessData = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_DEVICE, me, BACNET_PROPERTY_ID.PROP_OBJECT_NAME);
+                Assert.Equal(0x30, Ask(client, rp.Encode, true)[0]);
+
+                ReadPropertyMultipleRequest rpm = new ReadPropertyMultipleRequest();
+                rpm.BACnetReadAccessDatas.Add(new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE));
+                Assert.Equal(0x30, Ask(client, rpm.Encode, true)[0]);
+
+                WritePropertyRequest wp = new WritePropertyRequest();
+                wp.BACnetReadAccessData = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE);
+                wp.BACnetReadAccessData.listOfProperties[0].application_data = bacdcode.encode_application_real(12.5f);
+                Assert.Equal(0x20, Ask(client, wp.Encode, true)[0]);
+                Assert.Equal(12.5f, objutility.AVs[1].presnet_value);
+            }
+        }
+
+        [Fact]
+        public void BackupRestoresOwnObjects()
+        {
+            string file = Path.GetTempFileName();
+            BacnetLoop.Run(() =>
+            {
+                objutility.AVs[3].Description = "kept";
+                new object_backup_restore().Save(file);
+                objutility.AVs[3].Description = "";
+                new object_backup_restore().Load(file);
+            });
+            Assert.Equal("kept", objutility.AVs[3].Description);
+        }
+    }
+}
