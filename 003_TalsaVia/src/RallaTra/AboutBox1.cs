@@ -13,7 +13,7 @@ namespace TalsaVia.RallaTra
         {
             Button btnOK = new Button();
             Label lblInfo = new Label();
-            AssemblyName name = Assembly.GetExecutingAssembly().GetName();
+            AssemblyName name = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName();
             lblInfo.Text = title + "\r\n" + name.Name + "  Version " + name.Version.ToString() + "\r\nBACnet/IP";
             lblInfo.Location = new Point(12, 12);
             lblInfo.Size = new Size(300, 60);
@@ -25,6 +25,7 @@ namespace TalsaVia.RallaTra
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.AcceptButton = btnOK;
             this.Controls.Add(lblInfo);
