@@ -7,53 +7,25 @@ using System.Windows.Forms;
 using TalsaVia;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
-    /// Runs the BACnet stack on one thread with a message loop, as the tool window does (its timer is a Forms timer).
+    /// The BACnet stack opened on the UI thread, as the tool window opens it, on the loopback interface.
     /// </summary>
     public static class BacnetLoop
     {
-        static Control control;
-
         static BacnetLoop()
         {
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Control loop = null;
-            Thread thread = new Thread(() =>
-            {
-                loop = new Control();
-                IntPtr handle = loop.Handle;
-                ready.Set();
-                Application.Run();
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.WaitOne();
-            control = loop;
-            Run(() =>
+            Ui.Run(() =>
             {
                 BACnetObjectCenter.InterFaceName = "lo";
                 BACnetObjectCenter.Init(4190001, 47808, 50, 200);
             });
         }
 
-        public static T Run<T>(Func<T> f) { return (T)control.Invoke(f); }
-        public static void Run(Action a) { control.Invoke(a); }
-
-        public static bool WaitFor(Func<bool> done, int ms = 8000)
-        {
-            for (int t = 0; t < ms; t += 50)
-            {
-                if (Run(done))
-                    return true;
-                Thread.Sleep(50);
-            }
-            return false;
-        }
+        public static T Run<T>(Func<T> f) { return Ui.Run(f); }
+        public static void Run(Action a) { Ui.Run(a); }
+        public static bool WaitFor(Func<bool> done, int ms = 8000) { return Ui.WaitFor(done, ms); }
 
         /// <summary>
         /// Polls a property the way the tool's tree does until it is no longer waiting.

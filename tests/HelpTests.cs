@@ -12,55 +12,10 @@ using System.Windows.Forms;
 using Help;
 using Language;
 using Xunit;
+using static Ui;
 
 public class HelpTests
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-    static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-    static void Call(object o, string handler) { o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty }); }
-
-    /// <summary>
-    /// 下一個強制回應視窗出現時交給 answer 回答。
-    /// </summary>
-    static void OnDialog(Action<Form> answer)
-    {
-        Timer t = new Timer { Interval = 50 };
-        t.Tick += delegate
-        {
-            Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-            if (d != null)
-            {
-                t.Stop();
-                answer(d);
-            }
-        };
-        t.Start();
-    }
-
-    static void TypeIn(string text) { OnDialog(d => { d.Controls.OfType<TextBox>().First().Text = text; d.DialogResult = DialogResult.OK; }); }
-
-    /// <summary>
-    /// 在檔案對話框的檔名欄輸入 path，按下儲存或開啟。
-    /// </summary>
-    static void PickFile(string path)
-    {
-        OnDialog(d =>
-        {
-            d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            d.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-        });
-    }
-
-    /// <summary>
-    /// 回答訊息框，並記下標題與內容。
-    /// </summary>
-    static void Reply(DialogResult result, List<string> seen)
-    {
-        OnDialog(d => { seen.Add(d.Text + "|" + d.GetType().GetField("msgbox_text", Any).GetValue(d)); d.DialogResult = result; });
-    }
-
     static HelpForm EditForm(out TreeView tree, out RichTextBox editor)
     {
         HelpForm f = new HelpForm();
@@ -74,7 +29,7 @@ public class HelpTests
     static void AddTopic(HelpForm f, string title)
     {
         TypeIn(title);
-        Call(f, "tsbAddSubNode_Click");
+        Click(f, "tsbAddSubNode_Click");
     }
 
     static string TempHelp() { return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlhp"); }
@@ -94,172 +49,196 @@ public class HelpTests
     [Fact]
     public void LangToolsLooksUpTextsAndMarksUnknownKeys()
     {
-        Assert.Equal("尋找", LangTools.GetString1("sFind"));
-        Assert.Equal("已取代 3 處", LangTools.GetString("sReplaceNb", "3"));
-        Assert.Equal("?noSuchKey", LangTools.GetString("noSuchKey"));
+        Ui.Run(() =>
+        {
+            Assert.Equal("尋找", LangTools.GetString1("sFind"));
+            Assert.Equal("已取代 3 處", LangTools.GetString("sReplaceNb", "3"));
+            Assert.Equal("?noSuchKey", LangTools.GetString("noSuchKey"));
+        });
     }
 
     [Fact]
     public void OpenAtTopicShowsItAndMovesThroughTheTree()
     {
-        using (HelpForm f = new HelpForm(LangTools.GetString("hlpProjectWindows"), NameFor(Shipped)))
+        Ui.Run(() =>
         {
-            f.Show();
-            TreeView tree = Field<TreeView>(f, "tvIndex");
-            Assert.Equal("專案視窗", tree.SelectedNode.Text);
-            tree.SelectedNode = tree.Nodes[1];
-            Assert.True(Field<ToolStripButton>(f, "tsbPrevious").Enabled);
-            Call(f, "tsbPrevious_Click");
-            Assert.Equal("專案視窗", tree.SelectedNode.Text);
-        }
+            using (HelpForm f = new HelpForm(LangTools.GetString("hlpProjectWindows"), NameFor(Shipped)))
+            {
+                f.Show();
+                TreeView tree = Field<TreeView>(f, "tvIndex");
+                Assert.Equal("專案視窗", tree.SelectedNode.Text);
+                tree.SelectedNode = tree.Nodes[1];
+                Assert.True(Field<ToolStripButton>(f, "tsbPrevious").Enabled);
+                Click(f, "tsbPrevious_Click");
+                Assert.Equal("專案視窗", tree.SelectedNode.Text);
+            }
+        });
     }
 
     [Fact]
     public void MissingHelpFileIsCreated()
     {
-        string file = TempHelp();
-        using (HelpForm f = new HelpForm("x", NameFor(file)))
+        Ui.Run(() =>
         {
-            f.Show();
-        }
-        Assert.Contains("<PRIVOVO_Help />", File.ReadAllText(file));
-        File.Delete(file);
+            string file = TempHelp();
+            using (HelpForm f = new HelpForm("x", NameFor(file)))
+            {
+                f.Show();
+            }
+            Assert.Contains("<PRIVOVO_Help />", File.ReadAllText(file));
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void EditTopicsSaveAndOpenAgain()
     {
-        string help = TempHelp(), file = TempHelp();
-        TreeView tree;
-        RichTextBox editor;
-        using (HelpForm f = new HelpForm("", NameFor(help)))
+        Ui.Run(() =>
         {
-            f.Show();
-            PickFile(Path.Combine(Path.GetTempPath(), "editmode.html"));
-            Call(f, "tsbExport_Click");
-            Field<ToolStripButton>(f, "tsbEdit").PerformClick();
-            tree = Field<TreeView>(f, "tvIndex");
-            editor = Field<RichTextBox>(f, "txtEditer");
-            AddTopic(f, "A");
-            tree.SelectedNode = tree.Nodes[0];
-            AddTopic(f, "B");
-            AddTopic(f, "C");
-            tree.SelectedNode = tree.Nodes[0].Nodes[1];
-            Call(f, "tsbUpper_Click");
-            Assert.Equal("C,B", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
-            Reply(DialogResult.Yes, new List<string>());
-            f.GetType().GetMethod("tvIndex_KeyDown", Any).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Delete) });
-            tree.SelectedNode = tree.Nodes[0];
-            editor.Text = "見 <!注意!> ";
-            editor.SelectionStart = editor.Text.Length;
-            OnDialog(d => { TreeView t = d.Controls.OfType<TreeView>().First(); t.SelectedNode = t.Nodes[0].Nodes[0]; d.DialogResult = DialogResult.OK; });
-            Call(f, "ltsmLink_Click");
-            OnDialog(d => { d.Controls.OfType<TextBox>().First().Text = Path.Combine(Path.GetTempPath(), "img", "a.png"); d.DialogResult = DialogResult.OK; });
-            Call(f, "ltsmImage_Click");
-            PickFile(file);
-            Call(f, "tsbSaveAs_Click");
-        }
-        using (HelpForm f = EditForm(out tree, out editor))
-        {
-            PickFile(file);
-            Call(f, "tsbOpen_Click");
-            Assert.Equal("A", tree.Nodes[0].Text);
-            Assert.Equal("B", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
-            Assert.Equal("見 <!注意!> <#B#><img src='%root%/img/a.png'>", tree.Nodes[0].Tag);
-        }
-        File.Delete(help);
-        File.Delete(file);
+            string help = TempHelp(), file = TempHelp();
+            TreeView tree;
+            RichTextBox editor;
+            using (HelpForm f = new HelpForm("", NameFor(help)))
+            {
+                f.Show();
+                PickFile(Path.Combine(Path.GetTempPath(), "editmode.html"));
+                Click(f, "tsbExport_Click");
+                Field<ToolStripButton>(f, "tsbEdit").PerformClick();
+                tree = Field<TreeView>(f, "tvIndex");
+                editor = Field<RichTextBox>(f, "txtEditer");
+                AddTopic(f, "A");
+                tree.SelectedNode = tree.Nodes[0];
+                AddTopic(f, "B");
+                AddTopic(f, "C");
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Click(f, "tsbUpper_Click");
+                Assert.Equal("C,B", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                Reply(new List<string>(), DialogResult.Yes);
+                Call(f, "tvIndex_KeyDown", null, new KeyEventArgs(Keys.Delete));
+                tree.SelectedNode = tree.Nodes[0];
+                editor.Text = "見 <!注意!> ";
+                editor.SelectionStart = editor.Text.Length;
+                OnDialog(d => { TreeView t = d.Controls.OfType<TreeView>().First(); t.SelectedNode = t.Nodes[0].Nodes[0]; d.DialogResult = DialogResult.OK; });
+                Click(f, "ltsmLink_Click");
+                OnDialog(d => { d.Controls.OfType<TextBox>().First().Text = Path.Combine(Path.GetTempPath(), "img", "a.png"); d.DialogResult = DialogResult.OK; });
+                Click(f, "ltsmImage_Click");
+                PickFile(file);
+                Click(f, "tsbSaveAs_Click");
+            }
+            using (HelpForm f = EditForm(out tree, out editor))
+            {
+                PickFile(file);
+                Click(f, "tsbOpen_Click");
+                Assert.Equal("A", tree.Nodes[0].Text);
+                Assert.Equal("B", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal("見 <!注意!> <#B#><img src='%root%/img/a.png'>", tree.Nodes[0].Tag);
+            }
+            File.Delete(help);
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void DuplicateTitleIsRefused()
     {
-        TreeView tree;
-        RichTextBox editor;
-        List<string> seen = new List<string>();
-        using (HelpForm f = EditForm(out tree, out editor))
+        Ui.Run(() =>
         {
-            AddTopic(f, "A");
-            tree.SelectedNode = tree.Nodes[0];
-            TypeIn("A");
-            Reply(DialogResult.OK, seen);
-            Call(f, "tsbAddSubNode_Click");
-            Assert.Empty(tree.Nodes[0].Nodes);
-        }
-        Assert.Equal(new[] { "錯誤|標題重複" }, seen);
+            TreeView tree;
+            RichTextBox editor;
+            List<string> seen = new List<string>();
+            using (HelpForm f = EditForm(out tree, out editor))
+            {
+                AddTopic(f, "A");
+                tree.SelectedNode = tree.Nodes[0];
+                TypeIn("A");
+                Reply(seen);
+                Click(f, "tsbAddSubNode_Click");
+                Assert.Empty(tree.Nodes[0].Nodes);
+            }
+            Assert.Equal(new[] { "錯誤|標題重複" }, seen);
+        });
     }
 
     [Fact]
     public void FindReplaceAndReplaceAllAcrossTopics()
     {
-        TreeView tree;
-        RichTextBox editor;
-        List<string> seen = new List<string>();
-        using (HelpForm f = EditForm(out tree, out editor))
+        Ui.Run(() =>
         {
-            AddTopic(f, "A");
-            tree.SelectedNode = tree.Nodes[0];
-            AddTopic(f, "B");
-            editor.Text = "abc x ABC";
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            editor.Text = "abc";
-            tree.SelectedNode = tree.Nodes[0];
-            Call(f, "tsbFind_Click");
-            FindForm find = Application.OpenForms.OfType<FindForm>().Single();
-            TextBox[] boxes = find.Controls.OfType<TextBox>().ToArray();
-            boxes[0].Text = "abc";
-            boxes[1].Text = "z";
-            find.Controls.OfType<CheckBox>().Single().Checked = true;
-            Button[] buttons = find.Controls.OfType<Button>().ToArray();
-            buttons[0].PerformClick();
-            Assert.Equal(0, editor.SelectionStart);
-            buttons[1].PerformClick();
-            Assert.Equal("z x ABC", tree.Nodes[0].Tag);
-            Reply(DialogResult.OK, seen);
-            buttons[2].PerformClick();
-            Assert.Equal("z x z", tree.Nodes[0].Tag);
-            Assert.Equal("z", tree.Nodes[0].Nodes[0].Tag);
-            find.Close();
-            Assert.False(find.Visible);
-        }
-        Assert.Equal(new[] { "全部取代|已取代 2 處" }, seen);
+            TreeView tree;
+            RichTextBox editor;
+            List<string> seen = new List<string>();
+            using (HelpForm f = EditForm(out tree, out editor))
+            {
+                AddTopic(f, "A");
+                tree.SelectedNode = tree.Nodes[0];
+                AddTopic(f, "B");
+                editor.Text = "abc x ABC";
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                editor.Text = "abc";
+                tree.SelectedNode = tree.Nodes[0];
+                Click(f, "tsbFind_Click");
+                FindForm find = Application.OpenForms.OfType<FindForm>().Single();
+                TextBox[] boxes = find.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "abc";
+                boxes[1].Text = "z";
+                find.Controls.OfType<CheckBox>().Single().Checked = true;
+                Button[] buttons = find.Controls.OfType<Button>().ToArray();
+                buttons[0].PerformClick();
+                Assert.Equal(0, editor.SelectionStart);
+                buttons[1].PerformClick();
+                Assert.Equal("z x ABC", tree.Nodes[0].Tag);
+                Reply(seen);
+                buttons[2].PerformClick();
+                Assert.Equal("z x z", tree.Nodes[0].Tag);
+                Assert.Equal("z", tree.Nodes[0].Nodes[0].Tag);
+                find.Close();
+                Assert.False(find.Visible);
+            }
+            Assert.Equal(new[] { "全部取代|已取代 2 處" }, seen);
+        });
     }
 
     [Fact]
     public void ExportWritesOneHtmlWithContentsLinksAndNotes()
     {
-        string html = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
-        using (HelpForm f = new HelpForm("", NameFor(Shipped)))
+        Ui.Run(() =>
         {
-            f.Show();
-            PickFile(html);
-            Call(f, "tsbExport_Click");
-        }
-        string text = File.ReadAllText(html);
-        Assert.Contains("<a href=\"#專案視窗\">1.", text);
-        Assert.Contains("<a name=\"關於副程式\"></a><p>▪ 2.", text);
-        Assert.Contains("[參考<a href=\"#關於副程式\">關於副程式</a>]", text);
-        Assert.Contains("<font color='#800000'>", text);
-        File.Delete(html);
+            string html = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
+            using (HelpForm f = new HelpForm("", NameFor(Shipped)))
+            {
+                f.Show();
+                PickFile(html);
+                Click(f, "tsbExport_Click");
+            }
+            string text = File.ReadAllText(html);
+            Assert.Contains("<a href=\"#專案視窗\">1.", text);
+            Assert.Contains("<a name=\"關於副程式\"></a><p>▪ 2.", text);
+            Assert.Contains("[參考<a href=\"#關於副程式\">關於副程式</a>]", text);
+            Assert.Contains("<font color='#800000'>", text);
+            File.Delete(html);
+        });
     }
 
     [Fact]
     public void CloseAsksToSaveUnsavedChanges()
     {
-        string file = TempHelp();
-        TreeView tree;
-        RichTextBox editor;
-        List<string> seen = new List<string>();
-        HelpForm f = EditForm(out tree, out editor);
-        AddTopic(f, "A");
-        PickFile(file);
-        Call(f, "tsbSaveAs_Click");
-        tree.SelectedNode = tree.Nodes[0];
-        AddTopic(f, "B");
-        Reply(DialogResult.Yes, seen);
-        f.Close();
-        Assert.Equal(new[] { "訊息|內容已修改，是否要儲存?" }, seen);
-        Assert.Contains("Titel=\"B\"", File.ReadAllText(file));
-        File.Delete(file);
+        Ui.Run(() =>
+        {
+            string file = TempHelp();
+            TreeView tree;
+            RichTextBox editor;
+            List<string> seen = new List<string>();
+            HelpForm f = EditForm(out tree, out editor);
+            AddTopic(f, "A");
+            PickFile(file);
+            Click(f, "tsbSaveAs_Click");
+            tree.SelectedNode = tree.Nodes[0];
+            AddTopic(f, "B");
+            Reply(seen, DialogResult.Yes);
+            f.Close();
+            Assert.Equal(new[] { "訊息|內容已修改，是否要儲存?" }, seen);
+            Assert.Contains("Titel=\"B\"", File.ReadAllText(file));
+            File.Delete(file);
+        });
     }
 }

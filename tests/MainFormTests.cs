@@ -10,34 +10,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using BralaNex;
 using Xunit;
+using static Ui;
 
 public class MainFormTests
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-    static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
-    static void Call(object o, string handler) { o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty }); }
-
-    /// <summary>
-    /// 下一個訊息框出現時回答 OK，並記下標題與內容。
-    /// </summary>
-    static void Reply(List<string> seen)
-    {
-        Timer t = new Timer { Interval = 50 };
-        t.Tick += delegate
-        {
-            Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-            if (d != null)
-            {
-                t.Stop();
-                seen.Add(d.Text + "|" + d.GetType().GetField("msgbox_text", Any).GetValue(d));
-                d.DialogResult = DialogResult.OK;
-            }
-        };
-        t.Start();
-    }
-
     static string TempProject(string xml)
     {
         string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddcp");
@@ -60,89 +36,104 @@ public class MainFormTests
     [Fact]
     public void ProjectFromCommandLineFillsTheTreeAndASelectedFileGoesToTheEditor()
     {
-        string file = TempProject(TwoFiles);
-        TreeView tree;
-        using (MainForm f = Start(file, out tree))
+        Ui.Run(() =>
         {
-            Assert.Equal(Path.GetFileNameWithoutExtension(file), tree.Nodes[0].Text);
-            Assert.Equal("main,second", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            Assert.Equal("bo0 = ondelay(bi0, 5)\n", EditorText(f));
-        }
-        File.Delete(file);
+            string file = TempProject(TwoFiles);
+            TreeView tree;
+            using (MainForm f = Start(file, out tree))
+            {
+                Assert.Equal(Path.GetFileNameWithoutExtension(file), tree.Nodes[0].Text);
+                Assert.Equal("main,second", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.Equal("bo0 = ondelay(bi0, 5)\n", EditorText(f));
+            }
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void EditedFileIsSavedIntoTheProject()
     {
-        string file = TempProject(TwoFiles);
-        TreeView tree;
-        using (MainForm f = Start(file, out tree))
+        Ui.Run(() =>
         {
-            tree.SelectedNode = tree.Nodes[0].Nodes[1];
-            Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text = "av1 = avg(ai2, ai3)\n";
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            Assert.Equal(1, tree.Nodes[0].ImageIndex);
-            Call(f, "tsmiSave_Click");
-            Assert.Equal(0, tree.Nodes[0].ImageIndex);
-        }
-        Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
-        File.Delete(file);
+            string file = TempProject(TwoFiles);
+            TreeView tree;
+            using (MainForm f = Start(file, out tree))
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text = "av1 = avg(ai2, ai3)\n";
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.Equal(1, tree.Nodes[0].ImageIndex);
+                Click(f, "tsmiSave_Click");
+                Assert.Equal(0, tree.Nodes[0].ImageIndex);
+            }
+            Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void CompileListsTheErrorThenTheSize()
     {
-        string file = TempProject(TwoFiles);
-        TreeView tree;
-        using (MainForm f = Start(file, out tree))
+        Ui.Run(() =>
         {
-            ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
-            RichTextBox messages = Field<RichTextBox>(f, "rtbMessage");
-            editor.Text = "bo0 = nosuch(bi0, 5)\n";
-            Call(f, "tsmiCompile_Click");
-            Assert.Contains("行 1", messages.Text);
-            Assert.DoesNotContain("程式碼長度", messages.Text);
-            editor.Text = "bo0 = ondelay(bi0, 5)\n";
-            Call(f, "tsmiCompile_Click");
-            Assert.Contains("程式碼長度", messages.Text);
-        }
-        File.Delete(file);
+            string file = TempProject(TwoFiles);
+            TreeView tree;
+            using (MainForm f = Start(file, out tree))
+            {
+                ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
+                RichTextBox messages = Field<RichTextBox>(f, "rtbMessage");
+                editor.Text = "bo0 = nosuch(bi0, 5)\n";
+                Click(f, "tsmiCompile_Click");
+                Assert.Contains("行 1 : 無法辨識的函數 : nosuch", messages.Text);
+                Assert.DoesNotContain("程式碼長度", messages.Text);
+                editor.Text = "bo0 = ondelay(bi0, 5)\n";
+                Click(f, "tsmiCompile_Click");
+                Assert.Contains("程式碼長度", messages.Text);
+            }
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void ProjectWithAWrongRootOpensEmptyWithItsMessage()
     {
-        string file = TempProject("<Other><DDC Name=\"main\">x</DDC></Other>");
-        List<string> seen = new List<string>();
-        Reply(seen);
-        TreeView tree;
-        using (MainForm f = Start(file, out tree))
+        Ui.Run(() =>
         {
-            Assert.Empty(tree.Nodes[0].Nodes);
-        }
-        Assert.StartsWith("錯誤|System.NullReferenceException", seen.Single());
-        File.Delete(file);
+            string file = TempProject("<Other><DDC Name=\"main\">x</DDC></Other>");
+            List<string> seen = new List<string>();
+            Reply(seen);
+            TreeView tree;
+            using (MainForm f = Start(file, out tree))
+            {
+                Assert.Empty(tree.Nodes[0].Nodes);
+            }
+            Assert.StartsWith("錯誤|System.NullReferenceException", seen.Single());
+            File.Delete(file);
+        });
     }
 
     [Fact]
     public void MissingRecentFileIsDropped()
     {
-        string gone = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddc");
-        List<string> seen = new List<string>();
-        TreeView tree;
-        string file = TempProject(TwoFiles);
-        using (MainForm f = Start(file, out tree))
+        Ui.Run(() =>
         {
-            BralaNex.Project.SystemXml systemXml = Field<BralaNex.Project.SystemXml>(f, "systemXml");
-            systemXml.RecentFiles.Add(gone);
-            Call(f, "tsmiFile_DropDownOpening");
-            ToolStripMenuItem recent = Field<ToolStripMenuItem>(f, "tsmiRecentFiles");
-            Reply(seen);
-            recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == gone).PerformClick();
-            Assert.DoesNotContain(gone, systemXml.RecentFiles);
-        }
-        Assert.Equal("錯誤|找不到檔案 : " + gone, seen.Single());
-        File.Delete(file);
+            string gone = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddc");
+            List<string> seen = new List<string>();
+            TreeView tree;
+            string file = TempProject(TwoFiles);
+            using (MainForm f = Start(file, out tree))
+            {
+                BralaNex.Project.SystemXml systemXml = Field<BralaNex.Project.SystemXml>(f, "systemXml");
+                systemXml.RecentFiles.Add(gone);
+                Click(f, "tsmiFile_DropDownOpening");
+                ToolStripMenuItem recent = Field<ToolStripMenuItem>(f, "tsmiRecentFiles");
+                Reply(seen);
+                recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == gone).PerformClick();
+                Assert.DoesNotContain(gone, systemXml.RecentFiles);
+            }
+            Assert.Equal("錯誤|找不到檔案 : " + gone, seen.Single());
+            File.Delete(file);
+        });
     }
 }

@@ -58,6 +58,9 @@ namespace BralaNex
             return new DDCExpressionFinder();
         }
 
+        /// <summary>
+        /// DDC 程式沒有類別與成員，解析不出 ResolveResult，所以沒有要轉成文字的項目。
+        /// </summary>
         public static IAmbience GetAmbience()
         {
             return null;
@@ -104,7 +107,8 @@ namespace BralaNex
         {
             storeText();
             ddcName = name;
-            textEditorControl1.Text = loadedText = text;
+            textEditorControl1.Text = text;
+            loadedText = textEditorControl1.Text;
             textEditorControl1.Refresh();
             Text = "BralaNex - " + name;
         }
