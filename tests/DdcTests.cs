@@ -48,7 +48,7 @@ public class DdcTests
             TextEditorControl decoded = Editor("");
             new DDC_Decoder(decoded, DDC_Frame.Build(code, new DDC_Comment(editor).Code), messages).Decode();
             // 定義寫進註解表、用到的地方換成值，數字以十進位寫回
-            Assert.Equal(Program.Replace("1234", "1234 ").Replace("#define", "//#define").Replace("$limit$\n", "25\n").Replace("0x1F", "31") + "\n", decoded.Text);
+            Assert.Equal(Program.Replace("1234", "1234 ").Replace("#define", "//#define").Replace("$limit$\n", "25\n").Replace("0x1F", "31"), decoded.Text);
             Assert.Equal(code, new DDC_Coder(decoded, messages).Code);
         });
     }
@@ -75,8 +75,13 @@ public class DdcTests
     {
         Ui.Run(() =>
         {
-            TextEditorControl editor = Editor("if ai1>5\nbo1=1\n      if bi0 // inner\nav1=ai2*2\n   endif\nelse\n\t\t\tbo1 = 0\nendif");
-            Assert.Equal("if ai1 > 5\n\tbo1 = 1\n\tif bi0 // inner\n\t\tav1 = ai2 * 2\n\tendif\nelse\n\tbo1 = 0\nendif\n", new DDC_Indent(editor).Text);
+            TextEditorControl editor = Editor("if ai1>5\nbo1=1\n      if bi0 // inner\nav1=ai2*2\n   endif\nelse\n\t\t\tbo1 = 0\nav1=-5\nendif\nbo2 = gate(bi1,bi2)");
+            byte[] code = new DDC_Coder(editor, new RichTextBox()).Code;
+            editor.Text = new DDC_Indent(editor).Text;
+            Assert.Equal("if ai1 > 5\n\tbo1 = 1\n\tif bi0 // inner\n\t\tav1 = ai2 * 2\n\tendif\nelse\n\tbo1 = 0\n\tav1 = -5\nendif\nbo2 = gate( bi1, bi2 )\n", editor.Text);
+            // 再縮排一次不變，編出的碼與縮排前相同
+            Assert.Equal(editor.Text, new DDC_Indent(editor).Text);
+            Assert.Equal(code, new DDC_Coder(editor, new RichTextBox()).Code);
         });
     }
 

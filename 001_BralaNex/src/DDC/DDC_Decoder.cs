@@ -202,11 +202,11 @@ namespace BralaNex.DDC
                     text += (ifTAB(isIndent) + functionBase.Text + "\n");
                 }
             }
-            DDC_CommentDecoder com = new DDC_CommentDecoder(DDC_Code, offset, text);
+            DDC_CommentDecoder com = new DDC_CommentDecoder(DDC_Code, offset, text.TrimEnd('\n'));
 
             if (!com.HadComment)
             {
-                replaceEditor(text + " ");
+                replaceEditor(text == "" ? " " : text);
             }
             else
             {

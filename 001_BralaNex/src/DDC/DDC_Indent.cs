@@ -109,7 +109,7 @@ namespace BralaNex.DDC
                     }
                     str2 = str2 + TextWords[i].Word;
                     flag = TextWords[i].Color == DDC_Const.ColorComment;
-                    if (!(flag || ((i >= (TextWords.Count - 1)) || TextWords[i + 1].Word.Equals("(") || TextWords[i + 1].Word.Equals(",") || (TextWords[i].Word.Equals("!") || (TextWords[i].Word.Equals("~") || (TextWords[i].Word.Equals("@") || (TextWords[i].Word.Equals("#") || (TextWords[i + 1].Word.Equals(".") || (TextWords[i].Word.Equals(".") || (TextWords[i + 1].Word.Equals("$") || TextWords[i].Word.Equals("$")))))))))))
+                    if (!(flag || ((i >= (TextWords.Count - 1)) || TextWords[i + 1].Word.Equals("(") || TextWords[i + 1].Word.Equals(",") || (TextWords[i].Word.Equals("-") && !TextWords[i + 1].IsWhiteSpace && (i == 0 || !char.IsLetterOrDigit(TextWords[i - 1].Word[0]))) || (TextWords[i].Word.Equals("!") || (TextWords[i].Word.Equals("~") || (TextWords[i].Word.Equals("@") || (TextWords[i].Word.Equals("#") || (TextWords[i + 1].Word.Equals(".") || (TextWords[i].Word.Equals(".") || (TextWords[i + 1].Word.Equals("$") || TextWords[i].Word.Equals("$")))))))))))
                     {
                         string str = TextWords[i].Word + TextWords[i + 1].Word;
                         if (!((str.Equals("==") || str.Equals(">=")) || (str.Equals("<=") || (str.Equals(">>") || str.Equals("<<")))))
@@ -138,7 +138,7 @@ namespace BralaNex.DDC
                 {
                     LineSegment lineSegment = ((TextEditorControlBase)this.txtEditor).Document.GetLineSegment(i);
                     List<TextWord> words = lineSegment.Words;
-                    if (words != null)
+                    if (words != null && (words.Count > 0 || i < totalNumberOfLines - 1))
                     {
                         str = str + this.lineText(words);
                     }

@@ -1,6 +1,8 @@
 // Stands in for ICSharpCode.TextEditor.Gui.CompletionWindow: completion entries, the provider that
 // makes them, and the list window that opens under the caret, narrows to what is typed and inserts
-// the chosen entry.
+// the chosen entry. It is a panel laid on the form rather than a window of its own, so the text
+// area keeps the keyboard (a new window takes it under Mono) and the keys reach the list through
+// ProcessKeyEvent and the text area's KeyDown.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,7 +59,7 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
         ICompletionData[] GenerateCompletionData(string fileName, TextArea textArea, char charTyped);
     }
 
-    public sealed class CodeCompletionWindow : Form
+    public sealed class CodeCompletionWindow : Panel
     {
         readonly ICompletionDataProvider provider;
         readonly TextArea textArea;
@@ -65,6 +67,8 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
         readonly Label description = new Label();
         /// <summary>Where the typed part starts: after the character that opened the list.</summary>
         readonly int start;
+
+        public event EventHandler Closed;
 
         /// <summary>
         /// Opens the provider's entries under the caret when charTyped, not yet in the text, is
@@ -78,8 +82,9 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
                 return null;
             CodeCompletionWindow window = new CodeCompletionWindow(provider, textArea, data);
             Point caret = textArea.PointOf(textArea.CaretOffset);
-            window.Location = textArea.PointToScreen(new Point(caret.X, caret.Y + textArea.Font.Height + 2));
-            window.Show(parent);
+            window.Location = parent.PointToClient(textArea.PointToScreen(new Point(caret.X, caret.Y + textArea.Font.Height + 2)));
+            parent.Controls.Add(window);
+            window.BringToFront();
             return window;
         }
 
@@ -88,9 +93,7 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
             this.provider = provider;
             this.textArea = textArea;
             start = textArea.SelectionStart + 1;
-            FormBorderStyle = FormBorderStyle.None;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.Manual;
+            BorderStyle = BorderStyle.FixedSingle;
             Size = new Size(320, 200);
             list.View = View.Details;
             list.HeaderStyle = ColumnHeaderStyle.None;
@@ -104,6 +107,8 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
                 list.Items.Add(new ListViewItem(d.Text, d.ImageIndex) { Tag = d });
             list.SelectedIndexChanged += (s, e) => description.Text = Selected == null ? "" : Selected.Description;
             list.DoubleClick += (s, e) => { Insert('\0'); Close(); };
+            // a click on the list leaves the keyboard with the text area
+            list.GotFocus += (s, e) => textArea.Focus();
             description.Dock = DockStyle.Bottom;
             description.Height = 40;
             Controls.Add(list);
@@ -112,8 +117,6 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
                 list.Items[provider.DefaultIndex].Selected = true;
             textArea.KeyDown += OnTextAreaKeyDown;
         }
-
-        protected override bool ShowWithoutActivation { get { return true; } }
 
         ICompletionData Selected
         {
@@ -178,10 +181,12 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
             provider.InsertAction(Selected, textArea, start, key);
         }
 
-        protected override void OnClosed(EventArgs e)
+        public void Close()
         {
             textArea.KeyDown -= OnTextAreaKeyDown;
-            base.OnClosed(e);
+            Parent.Controls.Remove(this);
+            if (Closed != null)
+                Closed(this, EventArgs.Empty);
         }
     }
 }
