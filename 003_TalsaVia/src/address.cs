@@ -375,8 +375,15 @@ namespace TalsaVia
         public static void CheckToAskWhoIs(int ms)
         {
             uint need = uint.MaxValue;
-            uint[] cache = new uint[NeedAskWhoIsAddr.Count];
-            NeedAskWhoIsAddr.Keys.CopyTo(cache, 0);
+            uint[] cache;
+            try
+            {
+                cache = NeedAskWhoIsAddr.Keys.ToArray();
+            }
+            catch
+            {
+                return;     // 收到 I-Am 時正在變更, 下次再檢查
+            }
             foreach (uint key in cache)
             {
                 if (NeedAskWhoIsAddr.ContainsKey(key))

@@ -74,6 +74,7 @@ namespace ControllerStandIn
             d.Props[BACNET_PROPERTY_ID.PROP_SEGMENTATION_SUPPORTED] = Enum((uint)BACNET_SEGMENTATION.SEGMENTATION_NONE);
             d.Props[BACNET_PROPERTY_ID.PROP_APDU_TIMEOUT] = bacdcode.encode_application_unsigned(3000);
             d.Props[BACNET_PROPERTY_ID.PROP_NUMBER_OF_APDU_RETRIES] = bacdcode.encode_application_unsigned(3);
+            Point(BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 0, "Supply temperature", bacdcode.encode_application_real(18.5f), BACNET_ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS);
             Point(BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 1, "Room temperature", bacdcode.encode_application_real(21.5f), BACNET_ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS);
             Point(BACNET_OBJECT_TYPE.OBJECT_ANALOG_INPUT, 2, "Outside temperature", bacdcode.encode_application_real(8f), BACNET_ENGINEERING_UNITS.UNITS_DEGREES_CELSIUS);
             Point(BACNET_OBJECT_TYPE.OBJECT_ANALOG_OUTPUT, 1, "Heating valve", bacdcode.encode_application_real(0f), BACNET_ENGINEERING_UNITS.UNITS_PERCENT);
@@ -140,6 +141,19 @@ namespace ControllerStandIn
         public BacObject Find(string name)
         {
             return Objects.FirstOrDefault(o => o.Name == name);
+        }
+
+        /// <summary>
+        /// The password DeviceCommunicationControl asks for: the 4 password bytes of the program that file 676
+        /// holds (after the frame's 7-byte header: DDC version 128, file 676); null while it holds no program.
+        /// </summary>
+        public byte[] Password
+        {
+            get
+            {
+                byte[] p = Find(BACNET_OBJECT_TYPE.OBJECT_FILE, 676).Data;
+                return p.Length > 11 && p[0] == 128 && p[1] == 0x02 && p[2] == 0xA4 ? p.Skip(7).Take(4).ToArray() : null;
+            }
         }
 
         /// <summary>The properties that ALL, REQUIRED and OPTIONAL stand for, or the property itself</summary>

@@ -211,6 +211,9 @@ namespace ControllerStandIn
                     case BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_WRITE_PROPERTY:
                         reply = WriteProperty(f, pos, invoke, from);
                         break;
+                    case BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_DEVICE_COMMUNICATION_CONTROL:
+                        reply = DeviceCommunicationControl(f, pos, invoke, from);
+                        break;
                     case BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_ATOMIC_READ_FILE:
                     case BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_ATOMIC_WRITE_FILE:
                         reply = AtomicFile(f, pos, invoke, service, from);
@@ -333,12 +336,70 @@ namespace ControllerStandIn
             BACNET_PROPERTY_ID p = (BACNET_PROPERTY_ID)prop;
             BACNET_ERROR_CLASS errorClass;
             BACNET_ERROR_CODE errorCode;
-            bool ok = State.Write(State.Find((BACNET_OBJECT_TYPE)type, inst), p, index, value, priority, out errorClass, out errorCode);
+            BacObject o = State.Find((BACNET_OBJECT_TYPE)type, inst);
+            byte[] before = o != null && o.Type == BACNET_OBJECT_TYPE.OBJECT_BINARY_VALUE ? State.Read(o, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE, Controller.All, out errorClass, out errorCode) : null;
+            bool ok = State.Write(o, p, index, value, priority, out errorClass, out errorCode);
             Log("WriteProperty " + Id((BACNET_OBJECT_TYPE)type, inst) + " " + p + (index != Controller.All ? "[" + index + "]" : "")
                 + " = " + Show(value, p) + " @" + priority + " from " + from + (ok ? " -> ok" : " -> Error " + errorCode));
             if (!ok)
                 return bacerror.bacerror_encode_apdu(invoke, BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_WRITE_PROPERTY, errorClass, errorCode);
+            if (before != null && !before.SequenceEqual(State.Read(o, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE, Controller.All, out errorClass, out errorCode)))
+                ChangeOfState(o, before[1] == 0, from);
             return bacdcode.encode_simple_ack(invoke, BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_WRITE_PROPERTY);
+        }
+
+        /// <summary>
+        /// UnconfirmedEventNotification (change of state, event) of a binary value that a write turned to
+        /// active (offnormal) or inactive (normal), to the client that wrote it.
+        /// </summary>
+        static void ChangeOfState(BacObject o, bool active, IPEndPoint to)
+        {
+            uint from = (uint)(active ? BACNET_EVENT_STATE.EVENT_STATE_NORMAL : BACNET_EVENT_STATE.EVENT_STATE_OFFNORMAL);
+            uint state = (uint)(active ? BACNET_EVENT_STATE.EVENT_STATE_OFFNORMAL : BACNET_EVENT_STATE.EVENT_STATE_NORMAL);
+            string text = o.Name + (active ? " active" : " inactive");
+            Log("UnconfirmedEventNotification " + Id(o.Type, o.Instance) + " \"" + text + "\" to " + to);
+            Send(Cat(new byte[] { 0x10, (byte)BACNET_UNCONFIRMED_SERVICE.SERVICE_UNCONFIRMED_EVENT_NOTIFICATION },
+                bacdcode.encode_context_unsigned(0, 1),
+                bacdcode.encode_context_object_id(1, BACNET_OBJECT_TYPE.OBJECT_DEVICE, State.DeviceInstance),
+                bacdcode.encode_context_object_id(2, o.Type, o.Instance),
+                bacdcode.encode_opening_tag(3), bacdcode.encode_opening_tag(2), bacdcode.encode_application_date(DateTime.Now),
+                bacdcode.encode_application_time(DateTime.Now), bacdcode.encode_closing_tag(2), bacdcode.encode_closing_tag(3),
+                bacdcode.encode_context_unsigned(4, 0),
+                bacdcode.encode_context_unsigned(5, 100),
+                bacdcode.encode_context_enumerated(6, (uint)BACNET_EVENT_TYPE.EVENT_CHANGE_OF_STATE),
+                bacdcode.encode_context_character_string(7, text),
+                bacdcode.encode_context_enumerated(8, (uint)BACNET_NOTIFY_TYPE.NOTIFY_EVENT),
+                bacdcode.encode_tag(9, true, 1), new byte[] { 0 },   // ackRequired false
+                bacdcode.encode_context_enumerated(10, from),
+                bacdcode.encode_context_enumerated(11, state)), to);
+        }
+
+        /// <summary>
+        /// DeviceCommunicationControl: [0] time duration, [1] enable/disable, [2] password. A controller
+        /// holding a program takes only that program's password (Controller.Password); a wrong one is
+        /// refused with security / password-failure.
+        /// </summary>
+        static byte[] DeviceCommunicationControl(byte[] f, int pos, byte invoke, IPEndPoint from)
+        {
+            uint duration = 0, enable = 0;
+            byte tag = 0;
+            uint len = 0;
+            byte[] password = new byte[0];
+            if (bacdcode.decode_is_context_tag(f, 0, pos))
+                pos += Need(bacdcode.decode_context_unsigned(f, 0, ref duration, pos));
+            pos += Need(bacdcode.decode_context_enumerated(f, 1, ref enable, pos));
+            if (pos < f.Length && bacdcode.decode_is_context_tag(f, 2, pos))
+            {
+                pos += bacdcode.decode_tag_number_and_value(f, ref tag, ref len, pos);
+                password = f.Skip(pos + 1).Take((int)len - 1).ToArray();   // after the character set
+            }
+            bool ok = State.Password == null || State.Password.SequenceEqual(password);
+            Log("DeviceCommunicationControl " + (enable == 0 ? "enable" : "disable") + (duration != 0 ? " " + duration + " min" : "")
+                + " password " + BitConverter.ToString(password) + " from " + from + (ok ? " -> ok" : " -> Error PASSWORD_FAILURE"));
+            if (!ok)
+                return bacerror.bacerror_encode_apdu(invoke, BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_DEVICE_COMMUNICATION_CONTROL,
+                    BACNET_ERROR_CLASS.ERROR_CLASS_SECURITY, BACNET_ERROR_CODE.ERROR_CODE_PASSWORD_FAILURE);
+            return bacdcode.encode_simple_ack(invoke, BACNET_CONFIRMED_SERVICE.SERVICE_CONFIRMED_DEVICE_COMMUNICATION_CONTROL);
         }
 
         /// <summary>

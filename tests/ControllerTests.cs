@@ -1,0 +1,227 @@
+/*
+ * 編輯器主視窗的控制器端: 以 MainForm 自己的命令 (選單處理常式) 對 127.0.0.2 上的控制器 stand-in
+ * 下載/上傳程式、讀寫 IO 資料檔、監看物件，以及找不到控制器與密碼錯誤時的訊息。
+ * 要在 xvfb 下以 MONO_IOMAP=all 執行; stand-in 要先建置 (stubs/ControllerStandIn)。
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BralaNex;
+using BralaNex.IO;
+using TalsaVia.RallaTra;
+using Xunit;
+using static Ui;
+
+namespace Tests
+{
+    public class ControllerTests : IClassFixture<StandIn>
+    {
+        readonly StandIn standIn;
+
+        public ControllerTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
+        /// <summary>
+        /// 編輯器開啟 text，「尋找」找到 stand-in 後把 device 選為目標控制器。
+        /// </summary>
+        static MainForm Open(string text, string device = "1001")
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddc");
+            File.WriteAllText(file, text);
+            MainForm f = BacnetLoop.Run(() => { MainForm m = new MainForm(null, file); m.Show(); Click(m, "tsbFind_Click"); return m; });
+            File.Delete(file);
+            ToolStripComboBox devices = Field<ToolStripComboBox>(f, "tscbDevice");
+            Assert.True(WaitFor(() => devices.Items.Contains(StandIn.Device.ToString())));
+            Run(() => devices.Text = device);
+            return f;
+        }
+
+        /// <summary>
+        /// 測試期間回答每個訊息框 (記下 標題|內容)，密碼視窗依序填入 passwords ("" 為無密碼)。
+        /// </summary>
+        static Timer Answer(List<string> seen, params string[] passwords)
+        {
+            Queue<string> next = new Queue<string>(passwords);
+            HashSet<Form> done = new HashSet<Form>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FieldInfo text = d.GetType().GetField("msgbox_text", Any);
+                    if (!d.Visible || (text == null && !(d is InputPassword)) || !done.Add(d))
+                        continue;
+                    if (text != null)
+                    {
+                        seen.Add(d.Text + "|" + text.GetValue(d));
+                        d.DialogResult = DialogResult.OK;
+                        continue;
+                    }
+                    string pw = next.Dequeue();
+                    Field<CheckBox>(d, "chkNoPassword").Checked = pw == "";
+                    Field<MaskedTextBox>(d, "mtbPassword").Text = pw;
+                    Field<Button>(d, "btnOk").PerformClick();
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        static TreeView IoTree(MainForm f)
+        {
+            Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+            return Field<TreeView>(Field<IoContro1>(f, "ioContro1"), "trvIO");
+        }
+
+        [Fact]
+        public void DownloadThenUploadGivesBackTheSource()
+        {
+            const string source = "// 送風機延時\nbo0 = ondelay(bi0, 5) // 5 秒\nav1 = avg(ai0, ai1)\n";
+            List<string> seen = new List<string>();
+            MainForm f = Open(source);
+            try
+            {
+                Run(() =>
+                {
+                    using (Answer(seen))
+                    {
+                        Click(f, "tsmiDownload_Click");
+                        Click(f, "tsmiNew_Click");
+                        Click(f, "tsmiUpload_Click");
+                    }
+                    Assert.Equal(source, Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text);
+                });
+                Assert.Equal("Message|Ready", seen[0]);
+                Assert.True(standIn.Logged("AtomicWriteFile FILE:676"));
+            }
+            finally
+            {
+                Run(f.Close);
+            }
+        }
+
+        [Fact]
+        public void IoDataIsReadChangedWrittenAndReadAgain()
+        {
+            string name = "Supply " + Environment.TickCount;
+            List<string> seen = new List<string>();
+            MainForm f = Open(""), g = Open("");
+            try
+            {
+                Run(() =>
+                {
+                    using (Answer(seen))
+                    {
+                        Click(f, "tsmiReadIO_Click");
+                        TreeView tree = IoTree(f);
+                        tree.SelectedNode = tree.Nodes[0];
+                        Field<TextBox>(Field<ObjectConfig>(Field<IoContro1>(f, "ioContro1"), "IOConfig"), "txtName").Text = name;
+                        tree.SelectedNode = tree.Nodes[1];
+                        Assert.True(Field<ToolStripButton>(f, "tsbApply").Enabled);
+                        Click(f, "tsbApply_Click");
+                        Assert.False(Field<ToolStripButton>(f, "tsbApply").Enabled);
+                        Click(g, "tsmiReadIO_Click");
+                    }
+                    Assert.Equal("ai0 " + name, IoTree(g).Nodes[0].Text);
+                });
+                Assert.True(standIn.Logged("AtomicWriteFile FILE:677"));
+            }
+            finally
+            {
+                Run(() => { f.Close(); g.Close(); });
+            }
+        }
+
+        [Fact]
+        public void WatchFromTheIoTreeShowsTheStandInsValue()
+        {
+            MainForm f = Open("");
+            try
+            {
+                Run(() =>
+                {
+                    IoTree(f).SelectedNode = IoTree(f).Nodes[0];
+                    Call(Field<IoContro1>(f, "ioContro1"), "trvIO_DoubleClick", null, EventArgs.Empty);
+                });
+                ListBox watched = Field<ListBox>(Field<FormWatch>(f, "fmWatch"), "lsbObjects");
+                Assert.True(WaitFor(() => watched.Items.Count == 1 && (string)watched.Items[0] == "Present Value:18.5"));
+            }
+            finally
+            {
+                Run(f.Close);
+            }
+        }
+
+        [Fact]
+        public void ABinaryValueWrittenFromTheWatchShowsItsEventInTheMessages()
+        {
+            MainForm f = Open("");
+            try
+            {
+                RichTextBox messages = Field<RichTextBox>(f, "rtbMessage");
+                Run(() => Field<ToolStripMenuItem>(f, "tsmiCommMessage").Checked = true);
+                Assert.True(WaitFor(() => TalsaVia.BACnetMessageCenter.RequireCommMessage));   // the window's timer passes it on
+                Run(() =>
+                {
+                    f.ioWatchObject("bv1");
+                    Assert.True(TalsaVia.BACnetObjectCenter.WriteObjectProperty(StandIn.Device, BralaNex.DDC.DDC_Const.getAccessObject("bv1"), "0"));   // as FormRW writes
+                });
+                Assert.True(WaitFor(() => messages.Text.Contains("NOTIFY_EVENT") && messages.Text.Contains("Occupied inactive")));
+            }
+            finally
+            {
+                Run(f.Close);
+            }
+        }
+
+        [Fact]
+        public void NoControllerAnsweringIsTheWindowsError()
+        {
+            List<string> seen = new List<string>();
+            MainForm f = Open("bo0 = ondelay(bi0, 5)\n", "1999");
+            try
+            {
+                Run(() =>
+                {
+                    using (Answer(seen))
+                        Click(f, "tsmiDownload_Click");
+                });
+                Assert.Equal("錯誤|Controller 1999 not found!", seen.Single());
+            }
+            finally
+            {
+                Run(f.Close);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedAndTheRightOneLetsTheDownloadThrough()
+        {
+            List<string> seen = new List<string>();
+            MainForm f = Open("#password = 1234\nbo0 = ondelay(bi0, 5)\n");
+            try
+            {
+                Run(() =>
+                {
+                    using (Answer(seen, "", "00005678", "00001234"))
+                    {
+                        Click(f, "tsmiDownload_Click");
+                        Click(f, "tsmiDownload_Click");
+                        Click(f, "tsmiDownload_Click");
+                    }
+                });
+                Assert.Equal(new[] { "Message|Ready", "Message|Password Fault", "Message|Ready" }, seen);
+                Assert.True(standIn.Logged("-> Error PASSWORD_FAILURE"));
+            }
+            finally
+            {
+                Run(f.Close);
+            }
+        }
+    }
+}
