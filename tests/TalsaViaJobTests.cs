@@ -157,12 +157,12 @@ namespace Tests
             string file = Path.GetTempFileName();
             BacnetLoop.Run(() =>
             {
-                objutility.AVs[3].Description = "kept";
+                objutility.AVs[1].Description = "kept";
                 new object_backup_restore().Save(file);
-                objutility.AVs[3].Description = "";
+                objutility.AVs[1].Description = "";
                 new object_backup_restore().Load(file);
             });
-            Assert.Equal("kept", objutility.AVs[3].Description);
+            Assert.Equal("kept", objutility.AVs[1].Description);
         }
     }
 }

@@ -69,13 +69,13 @@ public static class Ui
     /// <summary>Calls a control's event handler as a click does.</summary>
     public static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
-    /// <summary>The next modal window (message box, input or file dialog) is answered by answer.</summary>
-    public static void OnDialog(Action<Form> answer)
+    /// <summary>The next modal window (message box, input or file dialog) that accepts takes is answered by answer.</summary>
+    public static void OnDialog(Action<Form> answer, Func<Form, bool> takes = null)
     {
         System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
         t.Tick += delegate
         {
-            Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+            Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && (takes == null || takes(x)));
             if (d != null)
             {
                 t.Stop();
@@ -100,6 +100,7 @@ public static class Ui
     /// <summary>Answers the next message box and notes its title and text.</summary>
     public static void Reply(List<string> seen, DialogResult result = DialogResult.OK)
     {
-        OnDialog(d => { seen.Add(d.Text + "|" + d.GetType().GetField("msgbox_text", Any).GetValue(d)); d.DialogResult = result; });
+        OnDialog(d => { seen.Add(d.Text + "|" + d.GetType().GetField("msgbox_text", Any).GetValue(d)); d.DialogResult = result; },
+            d => d.GetType().GetField("msgbox_text", Any) != null);
     }
 }
