@@ -191,10 +191,16 @@ public class HelpTests
                 buttons[2].PerformClick();
                 Assert.Equal("z x z", tree.Nodes[0].Tag);
                 Assert.Equal("z", tree.Nodes[0].Nodes[0].Tag);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                editor.Text = "x abc";
+                editor.Select(5, 0);
+                Reply(seen);
+                buttons[2].PerformClick();
+                Assert.Equal("x z", tree.Nodes[0].Nodes[0].Tag);
                 find.Close();
                 Assert.False(find.Visible);
             }
-            Assert.Equal(new[] { "全部取代|已取代 2 處" }, seen);
+            Assert.Equal(new[] { "全部取代|已取代 2 處", "全部取代|已取代 1 處" }, seen);
         });
     }
 

@@ -52,22 +52,38 @@ public class MainFormTests
     }
 
     [Fact]
-    public void EditedFileIsSavedIntoTheProject()
+    public void EditsAreSavedThroughRemoveRenameAndEverySave()
     {
         Ui.Run(() =>
         {
             string file = TempProject(TwoFiles);
             TreeView tree;
+            List<string> seen = new List<string>();
             using (MainForm f = Start(file, out tree))
             {
+                ProjectControl panel = Field<ProjectControl>(f, "projectControl1");
+                ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[1];
-                Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text = "av1 = avg(ai2, ai3)\n";
+                editor.Text = "av1 = avg(ai2, ai3)\n";
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 Assert.Equal(1, tree.Nodes[0].ImageIndex);
                 Click(f, "tsmiSave_Click");
                 Assert.Equal(0, tree.Nodes[0].ImageIndex);
+                Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Reply(seen, DialogResult.Yes);
+                Click(panel, "tsmiDel_Click");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                TypeIn("renamed");
+                Click(panel, "tsmiSaveAs_Click");
+                Assert.Equal(1, tree.Nodes[0].ImageIndex);
+                editor.Text = "bv4 = 0\n";
+                tree.SelectedNode = tree.Nodes[0];
+                Click(panel, "tsmiSaveProject_Click");
+                Assert.Equal(0, tree.Nodes[0].ImageIndex);
             }
-            Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
+            Assert.Equal("<PELNEMEX_DDC_Project><DDC Name=\"renamed\">bv4 = 0\n</DDC></PELNEMEX_DDC_Project>",
+                System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @">\s+<", "><").Trim());
             File.Delete(file);
         });
     }

@@ -50,7 +50,6 @@ namespace BralaNex
             new System.Windows.Forms.ToolStripMenuItem("開啟檔案", null, this.tsmiOpen_Click) { ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O },
             new System.Windows.Forms.ToolStripMenuItem("儲存", null, this.tsmiSave_Click) { ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S },
             new System.Windows.Forms.ToolStripMenuItem("另存新檔", null, this.tsmiSaveAs_Click),
-            new System.Windows.Forms.ToolStripMenuItem("加入專案", null, this.tsmiAddToProject_Click),
             new System.Windows.Forms.ToolStripSeparator(),
             this.tsmiRecentFiles,
             this.tsmiRecentProjects,
@@ -61,8 +60,7 @@ namespace BralaNex
             new System.Windows.Forms.ToolStripMenuItem("重新縮排", null, this.tsmiIndent_Click),
             new System.Windows.Forms.ToolStripMenuItem("專案視窗", null, this.tsmiProjectWindow_Click)});
             this.tsmiDDC = new System.Windows.Forms.ToolStripMenuItem("DDC", null, new System.Windows.Forms.ToolStripItem[] {
-            new System.Windows.Forms.ToolStripMenuItem("編譯", null, this.tsmiCompile_Click) { ShortcutKeys = System.Windows.Forms.Keys.F5 },
-            new System.Windows.Forms.ToolStripMenuItem("反編譯", null, this.tsmiDecode_Click)});
+            new System.Windows.Forms.ToolStripMenuItem("編譯", null, this.tsmiCompile_Click) { ShortcutKeys = System.Windows.Forms.Keys.F5 }});
             this.tsmiController = new System.Windows.Forms.ToolStripMenuItem("控制器", null, new System.Windows.Forms.ToolStripItem[] {
             new System.Windows.Forms.ToolStripMenuItem("尋找控制器", null, this.tsbFind_Click),
             new System.Windows.Forms.ToolStripMenuItem("靜態位址綁定", null, this.tsmiStaticAddress_Click),

@@ -369,6 +369,8 @@ namespace BralaNex
                 loadText(cmd.name, cmd.text);
             else if (cmd.command == ProjectCommand.hideMe)
                 splitContainer1.Panel1Collapsed = true;
+            else if (cmd.command == ProjectCommand.storeText)
+                storeText();
         }
 
         void loadText(string name, string text)
@@ -466,12 +468,6 @@ namespace BralaNex
                 saveFile(saveFileDialog1.FileName);
         }
 
-        void tsmiAddToProject_Click(object sender, EventArgs e)
-        {
-            if (projectControl1.Loaded)
-                projectControl1.AddProjectDDC(ddcName, textEditorControl1.Text);
-        }
-
         void tsmiExit_Click(object sender, EventArgs e)
         {
             Close();
@@ -497,16 +493,6 @@ namespace BralaNex
         void tsmiCompile_Click(object sender, EventArgs e)
         {
             compile();
-        }
-
-        /// <summary>
-        /// 把編譯出的 frame 解回程式放進編輯器 (控制器將收到的內容)。
-        /// </summary>
-        void tsmiDecode_Click(object sender, EventArgs e)
-        {
-            byte[] frame = compile();
-            if (frame != null)
-                new DDC_Decoder(textEditorControl1, frame, rtbMessage).Decode();
         }
 
         void tsmiIndent_Click(object sender, EventArgs e)
@@ -570,17 +556,5 @@ namespace BralaNex
                 return new ExpressionResult(null);
             }
         }
-    }
-}
-
-namespace BralaNex.Project
-{
-    /// <summary>
-    /// ProjectControl 透過 projectEvent 要主視窗做的事。
-    /// </summary>
-    public enum ProjectCommand
-    {
-        loadText,
-        hideMe,
     }
 }

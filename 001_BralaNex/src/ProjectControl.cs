@@ -275,7 +275,8 @@ namespace BralaNex {
         public bool SaveProject()
         {
             // Acts on the project of the selected node, so callers that save a specific project
-            // must select it first.
+            // must select it first. The host first stores the editor's text into its file node.
+            projectHandler(new ProjectControlClass(ProjectCommand.storeText, "", ""), null);
             if (currentProject == null)
                 return false;
             if (currentProject.saveProject(currentProjectNode))
@@ -306,6 +307,7 @@ namespace BralaNex {
             // unsaved project is selected in turn because SaveProject works on the selection,
             // which also moves the visible selection.
             bool ok = false;
+            projectHandler(new ProjectControlClass(ProjectCommand.storeText, "", ""), null);
             for (int i = 0; i < trvProject.Nodes.Count; i++)
             {
                 if (projectNodeUnSaved(trvProject.Nodes[i]))
@@ -696,8 +698,9 @@ namespace BralaNex {
             if(trvProject.SelectedNode != null && trvProject.SelectedNode.Level==1 &&
                 MessageBox.Show("確定要將此檔案自專案移除 : " + trvProject.SelectedNode.Text, "移除檔案", MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
             {
+                TreeNode projectNode = currentProjectNode;
                 trvProject.SelectedNode.Remove();
-                setProjectUnsaved(currentProjectNode);
+                setProjectUnsaved(projectNode);
 
             }
         }
@@ -724,11 +727,17 @@ namespace BralaNex {
                 string orignName = trvProject.SelectedNode.Text;
                 // The node is renamed to "---" while the dialog is open, so the duplicate check
                 // does not flag the file's own current name. The original text is put back on
-                // cancel or on a rejected name.
+                // cancel or on a rejected name. The host stores the editor's text under the old name
+                // first, then reloads the file under the new one.
+                projectHandler(new ProjectControlClass(ProjectCommand.storeText, "", ""), null);
                 trvProject.SelectedNode.Text = "---";
                 string newName = inputDDCName(Language.LangTools.GetString("sRename"));
                 if (newName != "" && newName != "*")
+                {
                     trvProject.SelectedNode.Text = newName;
+                    setProjectUnsaved(trvProject.SelectedNode);
+                    LoadDDCCode();
+                }
                 else
                     trvProject.SelectedNode.Text = orignName;
             }
@@ -780,6 +789,7 @@ namespace BralaNex {
             // succeeds.
             if (MessageBox.Show("關閉此一專案嗎?", "關閉專案", MessageBoxButtons.YesNo, MessageBoxIcon.Question)== DialogResult.Yes)
             {
+                projectHandler(new ProjectControlClass(ProjectCommand.storeText, "", ""), null);
                 if(projectNodeUnSaved(currentProjectNode) && MessageBox.Show("專案變更尚未儲存，要先儲存嗎?", "專案未儲存", MessageBoxButtons.YesNo, MessageBoxIcon.Warning)== DialogResult.Yes)
                 {
                     SaveProject();

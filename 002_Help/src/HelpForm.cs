@@ -1436,8 +1436,9 @@ namespace Help
         /// Finds the next match across topics, starting with the selected node and moving to the
         /// next node in tree order whenever the current text has no further match. Selecting a node
         /// fires AfterSelect, which loads its text with the caret at 0, so each node is searched
-        /// from its start. Returns false, with a message when showMsg is set, once the walk comes
-        /// back to the starting node; an empty tree returns true at once.
+        /// from its start. Back at the starting node, its text before the caret is searched too;
+        /// with no match there it returns false, with a message when showMsg is set; an empty tree
+        /// returns true at once.
         /// </summary>
         private bool toFind(string FindText, bool IgnoreCase, bool showMsg)
         {
@@ -1455,6 +1456,12 @@ namespace Help
                 TreeNode tmpNode = selectNextNode();
                 if (tmpNode == StartNode)
                 {
+                    tvIndex.SelectedNode = tmpNode;
+                    txtEditer.Select(0, 0);
+                    if (toFindText(FindText, IgnoreCase))
+                    {
+                        return true;
+                    }
                     if (showMsg)
                     {
                         MessageBox.Show(LangTools.GetString("sNoMatchString"), LangTools.GetString1("sFind"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

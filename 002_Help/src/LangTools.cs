@@ -2,7 +2,6 @@
  * 介面文字：001 與 002 的所有文字都以鍵值從字串表 LangTools.resx 讀出。
  * 未知的鍵傳回 "?" 加上鍵名，HelpForm.MenuName 以此判斷查無文字。
  */
-using System.Globalization;
 using System.Resources;
 
 namespace Language
@@ -11,9 +10,9 @@ namespace Language
     {
         static ResourceManager table = new ResourceManager(typeof(LangTools));
         /// <summary>
-        /// "en-US"、"zh-CN"，其他值皆為繁體中文；取自系統的 UI 文化。
+        /// "en-US"、"zh-CN"，其他值皆為繁體中文；是字串表 (與 ddchelp.xlhp) 的語言，只有繁體中文。
         /// </summary>
-        public static string LanguageType = CultureInfo.CurrentUICulture.Name;
+        public static string LanguageType = "zh-TW";
 
         public static string GetString(string key)
         {
