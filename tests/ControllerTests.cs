@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BralaNex;
 using BralaNex.IO;
@@ -42,34 +41,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// 測試期間回答每個訊息框 (記下 標題|內容)，密碼視窗依序填入 passwords ("" 為無密碼)。
+        /// 下一個密碼視窗: 記下無密碼是否預設勾選，再填入 pw ("" 為無密碼) 按確定。
         /// </summary>
-        static Timer Answer(List<string> seen, params string[] passwords)
+        static void Password(List<string> seen, string pw)
         {
-            Queue<string> next = new Queue<string>(passwords);
-            HashSet<Form> done = new HashSet<Form>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += delegate
+            OnDialog(d =>
             {
-                foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    FieldInfo text = d.GetType().GetField("msgbox_text", Any);
-                    if (!d.Visible || (text == null && !(d is InputPassword)) || !done.Add(d))
-                        continue;
-                    if (text != null)
-                    {
-                        seen.Add(d.Text + "|" + text.GetValue(d));
-                        d.DialogResult = DialogResult.OK;
-                        continue;
-                    }
-                    string pw = next.Dequeue();
-                    Field<CheckBox>(d, "chkNoPassword").Checked = pw == "";
-                    Field<MaskedTextBox>(d, "mtbPassword").Text = pw;
-                    Field<Button>(d, "btnOk").PerformClick();
-                }
-            };
-            t.Start();
-            return t;
+                seen.Add("InputPassword|" + Field<CheckBox>(d, "chkNoPassword").Checked);
+                Field<CheckBox>(d, "chkNoPassword").Checked = pw == "";
+                Field<MaskedTextBox>(d, "mtbPassword").Text = pw;
+                Field<Button>(d, "btnOk").PerformClick();
+            }, d => d is InputPassword);
         }
 
         static TreeView IoTree(MainForm f)
@@ -88,15 +70,15 @@ namespace Tests
             {
                 Run(() =>
                 {
-                    using (Answer(seen))
-                    {
-                        Click(f, "tsmiDownload_Click");
-                        Click(f, "tsmiNew_Click");
-                        Click(f, "tsmiUpload_Click");
-                    }
+                    Password(seen, "00001234");
+                    Reply(seen);
+                    Click(f, "tsmiDownload_Click");
+                    Click(f, "tsmiNew_Click");
+                    Reply(seen);
+                    Click(f, "tsmiUpload_Click");
                     Assert.Equal(source, Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text);
                 });
-                Assert.Equal("Message|Ready", seen[0]);
+                Assert.Equal("Message|Ready", seen[1]);
                 Assert.True(standIn.Logged("AtomicWriteFile FILE:676"));
             }
             finally
@@ -115,18 +97,18 @@ namespace Tests
             {
                 Run(() =>
                 {
-                    using (Answer(seen))
-                    {
-                        Click(f, "tsmiReadIO_Click");
-                        TreeView tree = IoTree(f);
-                        tree.SelectedNode = tree.Nodes[0];
-                        Field<TextBox>(Field<ObjectConfig>(Field<IoContro1>(f, "ioContro1"), "IOConfig"), "txtName").Text = name;
-                        tree.SelectedNode = tree.Nodes[1];
-                        Assert.True(Field<ToolStripButton>(f, "tsbApply").Enabled);
-                        Click(f, "tsbApply_Click");
-                        Assert.False(Field<ToolStripButton>(f, "tsbApply").Enabled);
-                        Click(g, "tsmiReadIO_Click");
-                    }
+                    Reply(seen);
+                    Click(f, "tsmiReadIO_Click");
+                    TreeView tree = IoTree(f);
+                    tree.SelectedNode = tree.Nodes[0];
+                    Field<TextBox>(Field<ObjectConfig>(Field<IoContro1>(f, "ioContro1"), "IOConfig"), "txtName").Text = name;
+                    tree.SelectedNode = tree.Nodes[1];
+                    Assert.True(Field<ToolStripButton>(f, "tsbApply").Enabled);
+                    Reply(seen);
+                    Click(f, "tsbApply_Click");
+                    Assert.False(Field<ToolStripButton>(f, "tsbApply").Enabled);
+                    Reply(seen);
+                    Click(g, "tsmiReadIO_Click");
                     Assert.Equal("ai0 " + name, IoTree(g).Nodes[0].Text);
                 });
                 Assert.True(standIn.Logged("AtomicWriteFile FILE:677"));
@@ -188,10 +170,11 @@ namespace Tests
             {
                 Run(() =>
                 {
-                    using (Answer(seen))
-                        Click(f, "tsmiDownload_Click");
+                    Password(seen, "");
+                    Reply(seen);
+                    Click(f, "tsmiDownload_Click");
                 });
-                Assert.Equal("錯誤|Controller 1999 not found!", seen.Single());
+                Assert.Equal(new[] { "InputPassword|True", "錯誤|Controller 1999 not found!" }, seen);
             }
             finally
             {
@@ -208,14 +191,17 @@ namespace Tests
             {
                 Run(() =>
                 {
-                    using (Answer(seen, "", "00005678", "00001234"))
+                    foreach (string pw in new[] { "00001234", "00005678", "", "00001234" })
                     {
-                        Click(f, "tsmiDownload_Click");
-                        Click(f, "tsmiDownload_Click");
+                        if (pw == "")   // 沒有密碼的程式，不登入不能蓋掉有密碼的程式
+                            Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text = "bo0 = ondelay(bi0, 9)\n";
+                        Password(seen, pw);
+                        Reply(seen);
                         Click(f, "tsmiDownload_Click");
                     }
                 });
-                Assert.Equal(new[] { "Message|Ready", "Message|Password Fault", "Message|Ready" }, seen);
+                Assert.Equal(new[] { "InputPassword|False", "Message|Ready", "InputPassword|False", "Message|Password Fault",
+                    "InputPassword|True", "Message|File Access Denied! (Password may be incorrect)", "InputPassword|True", "Message|Ready" }, seen);
                 Assert.True(standIn.Logged("-> Error PASSWORD_FAILURE"));
             }
             finally

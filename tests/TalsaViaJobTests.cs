@@ -136,8 +136,11 @@ namespace Tests
                 Assert.Equal(new byte[] { 0x10, 0x00 }, Ask(client, new byte[] { 0x10, 0x08 }, false).Take(2).ToArray());
 
                 ReadPropertyRequest rp = new ReadPropertyRequest();
-                rp.BACnetReadAccessData = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_DEVICE, me, BACNET_PROPERTY_ID.PROP_OBJECT_NAME);
-                Assert.Equal(0x30, Ask(client, rp.Encode, true)[0]);
+                rp.BACnetReadAccessData = new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_DEVICE, 4194303, BACNET_PROPERTY_ID.PROP_OBJECT_LIST);
+                byte[] ack = Ask(client, rp.Encode, true);
+                Assert.Equal(0x30, ack[0]);
+                Assert.Equal(bacdcode.encode_context_object_id(0, BACNET_OBJECT_TYPE.OBJECT_DEVICE, me), ack.Skip(3).Take(5).ToArray());
+                Assert.Contains(BitConverter.ToString(bacdcode.encode_application_object_id(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1)), BitConverter.ToString(ack));
 
                 ReadPropertyMultipleRequest rpm = new ReadPropertyMultipleRequest();
                 rpm.BACnetReadAccessDatas.Add(new BACnet_Read_Access_Data(BACNET_OBJECT_TYPE.OBJECT_ANALOG_VALUE, 1, BACNET_PROPERTY_ID.PROP_PRESENT_VALUE));

@@ -140,11 +140,17 @@ namespace BralaNex
         }
 
         /// <summary>
-        /// 目標控制器要在堆疊的位址表裡 (回過 I-Am 或靜態綁定)，否則顯示錯誤 (堆疊同時向它問 Who-Is)。
+        /// 目標控制器要在堆疊的位址表裡 (回過 I-Am 或靜態綁定)；不在時等它回 I-Am (至多 3 秒，視窗照常運作)，
+        /// 否則顯示錯誤 (堆疊同時向它問 Who-Is)。
         /// </summary>
         bool controllerFound()
         {
             openBACnet();
+            for (int ms = 0; ms < 3000 && Address.address_bind_request(systemXml.SelectedDevice) == null; ms += 100)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
             if (Address.address_bind_request(systemXml.SelectedDevice) != null)
                 return true;
             MessageBox.Show("Controller " + systemXml.SelectedDevice + " not found!", LangTools.GetString("sError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -201,8 +207,8 @@ namespace BralaNex
         }
 
         /// <summary>
-        /// 程式有 #password 時先問控制器裡的密碼 (或無密碼)；登入用的密碼與程式 frame 裡的一樣是 4 個位元組:
-        /// 密碼 XOR DDC_Const.passwordXor，高位元組在前。
+        /// 先問控制器裡的密碼 (程式沒有 #password 時預設無密碼)，受密碼保護的控制器要登入才收新程式；
+        /// 登入用的密碼與程式 frame 裡的一樣是 4 個位元組: 密碼 XOR DDC_Const.passwordXor，高位元組在前。
         /// </summary>
         void tsmiDownload_Click(object sender, EventArgs e)
         {
@@ -210,15 +216,14 @@ namespace BralaNex
             if (frame == null)
                 return;
             byte[] login = null;
-            if (password != "")
-                using (InputPassword f = new InputPassword(int.Parse(password), true))
-                {
-                    if (f.ShowDialog(this) != DialogResult.Yes)
-                        return;
-                    uint code = (uint)f.Password ^ DDC_Const.passwordXor;
-                    if (f.Password != 0)
-                        login = new byte[] { (byte)(code >> 24), (byte)(code >> 16), (byte)(code >> 8), (byte)code };
-                }
+            using (InputPassword f = new InputPassword(password == "" ? 0 : int.Parse(password), true))
+            {
+                if (f.ShowDialog(this) != DialogResult.Yes)
+                    return;
+                uint code = (uint)f.Password ^ DDC_Const.passwordXor;
+                if (f.Password != 0)
+                    login = new byte[] { (byte)(code >> 24), (byte)(code >> 16), (byte)(code >> 8), (byte)code };
+            }
             writeFile(DDC_Const.DDC_File_instance, frame, true, login);
         }
 

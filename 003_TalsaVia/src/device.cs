@@ -136,10 +136,14 @@ namespace TalsaVia
             return BACNET_DECODE_STATUS.BACNET_STATUS_OK;
         }
 
+        /// <summary>
+        /// 萬用的 instance 4194303 也指本機，回覆時帶本機的 instance
+        /// </summary>
         private bool isMe(BACnet_Read_Access_Data rpdata)
         {
-            return rpdata.object_type == BACNET_OBJECT_TYPE.OBJECT_DEVICE
-                && (rpdata.object_instance == DeviceInstance || rpdata.object_instance == BACnetObjectCenter.BACNET_MAX_INSTANCE);
+            if (rpdata.object_type == BACNET_OBJECT_TYPE.OBJECT_DEVICE && rpdata.object_instance == BACnetObjectCenter.BACNET_MAX_INSTANCE)
+                rpdata.object_instance = DeviceInstance;
+            return rpdata.object_type == BACNET_OBJECT_TYPE.OBJECT_DEVICE && rpdata.object_instance == DeviceInstance;
         }
 
         public BACNET_DECODE_STATUS RP_Device_Read_Object(BACnet_Read_Access_Data rpdata)

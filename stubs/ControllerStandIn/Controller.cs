@@ -145,16 +145,21 @@ namespace ControllerStandIn
 
         /// <summary>
         /// The password DeviceCommunicationControl asks for: the 4 password bytes of the program that file 676
-        /// holds (after the frame's 7-byte header: DDC version 128, file 676); null while it holds no program.
+        /// holds (after the frame's 7-byte header: DDC version 128, file 676); null while it holds no program
+        /// or one without #password (password 0, stored as NoPassword).
         /// </summary>
         public byte[] Password
         {
             get
             {
                 byte[] p = Find(BACNET_OBJECT_TYPE.OBJECT_FILE, 676).Data;
-                return p.Length > 11 && p[0] == 128 && p[1] == 0x02 && p[2] == 0xA4 ? p.Skip(7).Take(4).ToArray() : null;
+                return p.Length > 11 && p[0] == 128 && p[1] == 0x02 && p[2] == 0xA4 && !p.Skip(7).Take(4).SequenceEqual(NoPassword)
+                    ? p.Skip(7).Take(4).ToArray() : null;
             }
         }
+
+        /// <summary>Password 0 as a program stores it: 0 XOR the frame's password key 0xABF5CD5F</summary>
+        static readonly byte[] NoPassword = { 0xAB, 0xF5, 0xCD, 0x5F };
 
         /// <summary>The properties that ALL, REQUIRED and OPTIONAL stand for, or the property itself</summary>
         public IEnumerable<BACNET_PROPERTY_ID> Expand(BacObject o, BACNET_PROPERTY_ID p)

@@ -17,6 +17,8 @@ namespace ControllerStandIn
         const int Port = 47808;
         static Socket unicast;
         public static Controller State;
+        /// <summary>Clients whose last DeviceCommunicationControl gave the right password</summary>
+        static readonly HashSet<IPEndPoint> loggedIn = new HashSet<IPEndPoint>();
 
         public static int Main(string[] args)
         {
@@ -377,7 +379,7 @@ namespace ControllerStandIn
         /// <summary>
         /// DeviceCommunicationControl: [0] time duration, [1] enable/disable, [2] password. A controller
         /// holding a program takes only that program's password (Controller.Password); a wrong one is
-        /// refused with security / password-failure.
+        /// refused with security / password-failure and logs the client out.
         /// </summary>
         static byte[] DeviceCommunicationControl(byte[] f, int pos, byte invoke, IPEndPoint from)
         {
@@ -394,6 +396,10 @@ namespace ControllerStandIn
                 password = f.Skip(pos + 1).Take((int)len - 1).ToArray();   // after the character set
             }
             bool ok = State.Password == null || State.Password.SequenceEqual(password);
+            if (ok)
+                loggedIn.Add(from);
+            else
+                loggedIn.Remove(from);
             Log("DeviceCommunicationControl " + (enable == 0 ? "enable" : "disable") + (duration != 0 ? " " + duration + " min" : "")
                 + " password " + BitConverter.ToString(password) + " from " + from + (ok ? " -> ok" : " -> Error PASSWORD_FAILURE"));
             if (!ok)
@@ -404,7 +410,8 @@ namespace ControllerStandIn
 
         /// <summary>
         /// AtomicReadFile / AtomicWriteFile, stream access. A write at position 0 replaces the file's
-        /// content, one further on overwrites and extends it (-1 appends).
+        /// content, one further on overwrites and extends it (-1 appends). The program (file 676) takes
+        /// a write only from a logged-in client while the program it holds has a password.
         /// </summary>
         static byte[] AtomicFile(byte[] f, int pos, byte invoke, BACNET_CONFIRMED_SERVICE service, IPEndPoint from)
         {
@@ -440,7 +447,8 @@ namespace ControllerStandIn
             }
             else if (!stream)
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_INVALID_FILE_ACCESS_METHOD;
-            else if (write && o.Flag(BACNET_PROPERTY_ID.PROP_READ_ONLY))
+            else if (write && (o.Flag(BACNET_PROPERTY_ID.PROP_READ_ONLY) ||
+                o == State.Find(BACNET_OBJECT_TYPE.OBJECT_FILE, 676) && State.Password != null && !loggedIn.Contains(from)))
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_FILE_ACCESS_DENIED;
             else if (start < (write ? -1 : 0) || start > o.Data.Length)
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_INVALID_FILE_START_POSITION;

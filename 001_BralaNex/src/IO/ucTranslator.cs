@@ -987,6 +987,7 @@ namespace BralaNex.IO
 							}
 						
 						}
+						SetChange();
 					}
 					else
 					{
