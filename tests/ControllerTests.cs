@@ -12,7 +12,7 @@ using BralaNex;
 using BralaNex.IO;
 using TalsaVia.RallaTra;
 using Xunit;
-using static Ui;
+using static Tests.Ui;
 
 namespace Tests
 {

@@ -9,92 +9,95 @@ using ICSharpCode.TextEditor;
 using Language;
 using Xunit;
 
-public class DdcTests
+namespace Tests
 {
-    const string Program =
-        "#password = 1234\n" +
-        "#define $limit$ = 25\n" +
-        "// plant\n" +
-        "if ai1 > $limit$\n" +
-        "\tbo1 = 1 // start\n" +
-        "elif ai1 < 20\n" +
-        "\tbo1.p8 = null\n" +
-        "else\n" +
-        "\tav2 = ai1 + ai2 + 0x1F\n" +
-        "endif\n" +
-        "bv2 = ondelay(bi3, 10)\n";
-
-    static TextEditorControl Editor(string text)
+    public class DdcTests
     {
-        TextEditorControl editor = new TextEditorControl();
-        editor.SetHighlighting(DDC_Const.DDCHighlighting.ToString());
-        editor.Text = text;
-        return editor;
-    }
+        const string Program =
+            "#password = 1234\n" +
+            "#define $limit$ = 25\n" +
+            "// plant\n" +
+            "if ai1 > $limit$\n" +
+            "\tbo1 = 1 // start\n" +
+            "elif ai1 < 20\n" +
+            "\tbo1.p8 = null\n" +
+            "else\n" +
+            "\tav2 = ai1 + ai2 + 0x1F\n" +
+            "endif\n" +
+            "bv2 = ondelay(bi3, 10)\n";
 
-    [Fact]
-    public void CompilesAndDecodesBackToTheSameProgram()
-    {
-        Ui.Run(() =>
+        static TextEditorControl Editor(string text)
         {
-            RichTextBox messages = new RichTextBox();
-            TextEditorControl editor = Editor(Program);
-            DDC_Coder coder = new DDC_Coder(editor, messages);
-            byte[] code = coder.Code;
-            Assert.Equal(0, coder.ErrorCount);
-            Assert.Equal("1234", coder.Password);
-            Assert.Equal(4, coder.TempRegNb);
+            TextEditorControl editor = new TextEditorControl();
+            editor.SetHighlighting(DDC_Const.DDCHighlighting.ToString());
+            editor.Text = text;
+            return editor;
+        }
 
-            TextEditorControl decoded = Editor("");
-            new DDC_Decoder(decoded, DDC_Frame.Build(code, new DDC_Comment(editor).Code), messages).Decode();
-            // 定義寫進註解表、用到的地方換成值，數字以十進位寫回
-            Assert.Equal(Program.Replace("1234", "1234 ").Replace("#define", "//#define").Replace("$limit$\n", "25\n").Replace("0x1F", "31"), decoded.Text);
-            Assert.Equal(code, new DDC_Coder(decoded, messages).Code);
-        });
-    }
-
-    [Fact]
-    public void ReportsEachKindOfError()
-    {
-        Ui.Run(() =>
+        [Fact]
+        public void CompilesAndDecodesBackToTheSameProgram()
         {
-            RichTextBox messages = new RichTextBox();
-            DDC_Coder coder = new DDC_Coder(Editor("#password = 0\nav1 = foo(ai1)\nav2 = gate(bi1)\nelse\n"), messages);
-            Assert.NotNull(coder.Code);
-            Assert.Contains(LangTools.GetString("sPasswordRange") + "0", messages.Text);
-            Assert.Contains(LangTools.GetString("sUnrecognizedFunction") + " : foo", messages.Text);
-            Assert.Contains(LangTools.GetString("sTooFewParameters") + " : 2", messages.Text);
-            Assert.Contains(LangTools.GetString("sElseNeedIf"), messages.Text);
-            // 參數個數與 if 結構只提示、畫底線，不計入錯誤數
-            Assert.Equal(2, coder.ErrorCount);
-        });
-    }
+            Ui.Run(() =>
+            {
+                RichTextBox messages = new RichTextBox();
+                TextEditorControl editor = Editor(Program);
+                DDC_Coder coder = new DDC_Coder(editor, messages);
+                byte[] code = coder.Code;
+                Assert.Equal(0, coder.ErrorCount);
+                Assert.Equal("1234", coder.Password);
+                Assert.Equal(4, coder.TempRegNb);
 
-    [Fact]
-    public void ReindentsABadlyIndentedProgram()
-    {
-        Ui.Run(() =>
-        {
-            TextEditorControl editor = Editor("if ai1>5\nbo1=1\n      if bi0 // inner\nav1=ai2*2\n   endif\nelse\n\t\t\tbo1 = 0\nav1=-5\nendif\nbo2 = gate(bi1,bi2)");
-            byte[] code = new DDC_Coder(editor, new RichTextBox()).Code;
-            editor.Text = new DDC_Indent(editor).Text;
-            Assert.Equal("if ai1 > 5\n\tbo1 = 1\n\tif bi0 // inner\n\t\tav1 = ai2 * 2\n\tendif\nelse\n\tbo1 = 0\n\tav1 = -5\nendif\nbo2 = gate( bi1, bi2 )\n", editor.Text);
-            // 再縮排一次不變，編出的碼與縮排前相同
-            Assert.Equal(editor.Text, new DDC_Indent(editor).Text);
-            Assert.Equal(code, new DDC_Coder(editor, new RichTextBox()).Code);
-        });
-    }
+                TextEditorControl decoded = Editor("");
+                new DDC_Decoder(decoded, DDC_Frame.Build(code, new DDC_Comment(editor).Code), messages).Decode();
+                // 定義寫進註解表、用到的地方換成值，數字以十進位寫回
+                Assert.Equal(Program.Replace("1234", "1234 ").Replace("#define", "//#define").Replace("$limit$\n", "25\n").Replace("0x1F", "31"), decoded.Text);
+                Assert.Equal(code, new DDC_Coder(decoded, messages).Code);
+            });
+        }
 
-    [Fact]
-    public void ProjectFileShowsItsStatus()
-    {
-        Ui.Run(() =>
+        [Fact]
+        public void ReportsEachKindOfError()
         {
-            DDC_File ok = new DDC_File("a", Program);
-            Assert.Equal(DDC_File.FileStatus.Ok, ok.Status);
-            Assert.Equal("1234", ok.Password);
-            Assert.Equal(4, ok.TempRegNb);
-            Assert.Equal(DDC_File.FileStatus.SyntaxError, new DDC_File("b", "av1 = foo(1)").Status);
-        });
+            Ui.Run(() =>
+            {
+                RichTextBox messages = new RichTextBox();
+                DDC_Coder coder = new DDC_Coder(Editor("#password = 0\nav1 = foo(ai1)\nav2 = gate(bi1)\nelse\n"), messages);
+                Assert.NotNull(coder.Code);
+                Assert.Contains(LangTools.GetString("sPasswordRange") + "0", messages.Text);
+                Assert.Contains(LangTools.GetString("sUnrecognizedFunction") + " : foo", messages.Text);
+                Assert.Contains(LangTools.GetString("sTooFewParameters") + " : 2", messages.Text);
+                Assert.Contains(LangTools.GetString("sElseNeedIf"), messages.Text);
+                // 參數個數與 if 結構只提示、畫底線，不計入錯誤數
+                Assert.Equal(2, coder.ErrorCount);
+            });
+        }
+
+        [Fact]
+        public void ReindentsABadlyIndentedProgram()
+        {
+            Ui.Run(() =>
+            {
+                TextEditorControl editor = Editor("if ai1>5\nbo1=1\n      if bi0 // inner\nav1=ai2*2\n   endif\nelse\n\t\t\tbo1 = 0\nav1=-5\nendif\nbo2 = gate(bi1,bi2)");
+                byte[] code = new DDC_Coder(editor, new RichTextBox()).Code;
+                editor.Text = new DDC_Indent(editor).Text;
+                Assert.Equal("if ai1 > 5\n\tbo1 = 1\n\tif bi0 // inner\n\t\tav1 = ai2 * 2\n\tendif\nelse\n\tbo1 = 0\n\tav1 = -5\nendif\nbo2 = gate( bi1, bi2 )\n", editor.Text);
+                // 再縮排一次不變，編出的碼與縮排前相同
+                Assert.Equal(editor.Text, new DDC_Indent(editor).Text);
+                Assert.Equal(code, new DDC_Coder(editor, new RichTextBox()).Code);
+            });
+        }
+
+        [Fact]
+        public void ProjectFileShowsItsStatus()
+        {
+            Ui.Run(() =>
+            {
+                DDC_File ok = new DDC_File("a", Program);
+                Assert.Equal(DDC_File.FileStatus.Ok, ok.Status);
+                Assert.Equal("1234", ok.Password);
+                Assert.Equal(4, ok.TempRegNb);
+                Assert.Equal(DDC_File.FileStatus.SyntaxError, new DDC_File("b", "av1 = foo(1)").Status);
+            });
+        }
     }
 }

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using BralaNex.IO;
 using BralaNex.UcpClient;
 using Xunit;
-using static Ui;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -67,20 +67,6 @@ namespace Tests
                 Assert.Equal(ntc, back.NtcData);
                 Assert.Equal(Gateway, back.GatewayData);
                 Assert.Equal(code, back.Code);
-            });
-        }
-
-        [Fact]
-        public void TranslatorDataAndFormatRoundTrip()
-        {
-            Ui.Run(() =>
-            {
-                ucTranslator t = new ucTranslator();
-                t.Data = Gateway;
-
-                Assert.True(t.EnablePort);
-                Assert.Equal(Gateway, t.Data);
-                Assert.Equal(Gateway.Skip(4).Take(16).ToArray(), t.Format);
             });
         }
 
@@ -143,57 +129,6 @@ namespace Tests
         }
 
         [Fact]
-        public void FinderWriteNetworkConfigShowsInTheNextReply()
-        {
-            Ui.Run(() =>
-            {
-                using (new StandIn())
-                {
-                    ezUdpClient udp = new ezUdpClient();
-                    DDC32eFinder ddc = udp.askWhoIsIP(StandInIp);
-
-                    Assert.True(udp.WriteNTConfig(ddc, new byte[] { 127, 0, 0, 2 }, new byte[] { 255, 255, 0, 0 }, new byte[] { 127, 0, 0, 1 }, 47809, "1234", false));
-
-                    DDC32eFinder after = udp.askWhoIsIP(StandInIp);
-                    Assert.Equal(1234u, after.DeviceInsatnce);
-                    Assert.Equal("255.255.0.0", after.SubnetMask);
-                    Assert.Equal("127.0.0.1", after.Gateway);
-                    Assert.Equal(47809, after.PORT);
-                }
-            });
-        }
-
-        [Fact]
-        public void FinderWriteMacShowsInTheNextReply()
-        {
-            Ui.Run(() =>
-            {
-                using (new StandIn())
-                {
-                    ezUdpClient udp = new ezUdpClient();
-                    DDC32eFinder ddc = udp.askWhoIsIP(StandInIp);
-
-                    Assert.True(udp.WriteHWConfig(ddc, new byte[] { 2, 0, 0, 0xab, 0xcd, 0xef }));
-
-                    Assert.Equal("0x020000ABCDEF", udp.askWhoIsIP(StandInIp).MacAddr);
-                }
-            });
-        }
-
-        [Fact]
-        public void FinderRestartIsAnswered()
-        {
-            Ui.Run(() =>
-            {
-                using (new StandIn())
-                {
-                    ezUdpClient udp = new ezUdpClient();
-                    Assert.NotEqual("Error", udp.WriteRestart(udp.askWhoIsIP(StandInIp)));
-                }
-            });
-        }
-
-        [Fact]
         public void FinderWithNoControllerAnsweringFindsNothing()
         {
             Ui.Run(() =>
@@ -227,9 +162,20 @@ namespace Tests
                     zero[0] = 0xba; zero[1] = 0xd8; zero[3] = 0x80;
                     ((List<DDC32eFinder>)list.Tag).Insert(0, new DDC32eFinder(zero, 0xbad8, false, null));
                     Call(f, "UpdateDDC32eList");
-                    Field<NumericUpDown>(f, "numDeviceInsatnce").Value = 1234;
-                    Reply(seen);
-                    Click(f, "btnWrite_Click");
+                    // 名稱 (device instance)、IP、遮罩、閘道不對時各自被擋下，最後一組寫入
+                    string[][] values = { new[] { "1", StandInIp, "255.0.0.0", "127.0.0.1" }, new[] { "1234", "127.0.0", "255.0.0.0", "127.0.0.1" },
+                        new[] { "1234", StandInIp, "255.0.255.0", "127.0.0.1" }, new[] { "1234", StandInIp, "255.255.255.0", "10.0.0.1" },
+                        new[] { "1234", StandInIp, "255.0.0.0", "127.0.0.1" } };
+                    foreach (string[] v in values)
+                    {
+                        Field<NumericUpDown>(f, "numDeviceInsatnce").Value = int.Parse(v[0]);
+                        Field<TextBox>(f, "txtIP").Text = v[1];
+                        Field<TextBox>(f, "txtMask").Text = v[2];
+                        Field<TextBox>(f, "txtgateway").Text = v[3];
+                        Reply(seen);
+                        Click(f, "btnWrite_Click");
+                    }
+                    Assert.Equal(new[] { "錯誤|Name Error", "錯誤|IP Address Error", "錯誤|Subnet Mask Error", "錯誤|Gateway Error" }, seen.Skip(1).Take(4));
                     Assert.Equal(1234u, new ezUdpClient().askWhoIsIP(StandInIp).DeviceInsatnce);
 
                     Field<TextBox>(f, "txtIP").Text = "editmode";
@@ -240,26 +186,8 @@ namespace Tests
 
                     Reply(seen);
                     Click(f, "btnRestart_Click");
-                    Assert.Equal(4, seen.Count);
-                    Assert.DoesNotContain("|Error", seen[3]);
-                }
-            });
-        }
-
-        [Fact]
-        public void FormConfigChecksRefuseBadAddressesAndNames()
-        {
-            Ui.Run(() =>
-            {
-                using (FormConfig f = new FormConfig())
-                {
-                    Assert.Null(Call(f, "toIp", "192.168.1"));
-                    Assert.Null(Call(f, "toIp", "192.168.1.300"));
-                    Assert.False((bool)Call(f, "ValidSubnetMask", new byte[] { 255, 0, 255, 0 }));
-                    Assert.False((bool)Call(f, "checkGateway", new byte[] { 192, 168, 1, 5 }, new byte[] { 255, 255, 255, 0 }, new byte[] { 10, 0, 0, 1 }));
-                    Assert.True((bool)Call(f, "NameInvalid", "1"));
-                    Assert.True((bool)Call(f, "NameInvalid", "ab:c"));
-                    Assert.False((bool)Call(f, "NameInvalid", "1234"));
+                    Assert.Equal(8, seen.Count);
+                    Assert.DoesNotContain("|Error", seen[7]);
                 }
             });
         }

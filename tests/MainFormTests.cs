@@ -10,146 +10,149 @@ using System.Reflection;
 using System.Windows.Forms;
 using BralaNex;
 using Xunit;
-using static Ui;
+using static Tests.Ui;
 
-public class MainFormTests
+namespace Tests
 {
-    static string TempProject(string xml)
+    public class MainFormTests
     {
-        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddcp");
-        File.WriteAllText(file, xml);
-        return file;
-    }
-
-    const string TwoFiles = "<PELNEMEX_DDC_Project><DDC Name=\"main\">bo0 = ondelay(bi0, 5)\n</DDC><DDC Name=\"second\">av0 = avg(ai0, ai1)\n</DDC></PELNEMEX_DDC_Project>";
-
-    static MainForm Start(string project, out TreeView tree)
-    {
-        MainForm f = new MainForm(project, null);
-        f.Show();
-        tree = Field<TreeView>(Field<ProjectControl>(f, "projectControl1"), "trvProject");
-        return f;
-    }
-
-    static string EditorText(MainForm f) { return Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text; }
-
-    [Fact]
-    public void ProjectFromCommandLineFillsTheTreeAndASelectedFileGoesToTheEditor()
-    {
-        Ui.Run(() =>
+        static string TempProject(string xml)
         {
-            string file = TempProject(TwoFiles);
-            TreeView tree;
-            using (MainForm f = Start(file, out tree))
-            {
-                Assert.Equal(Path.GetFileNameWithoutExtension(file), tree.Nodes[0].Text);
-                Assert.Equal("main,second", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Assert.Equal("bo0 = ondelay(bi0, 5)\n", EditorText(f));
-            }
-            File.Delete(file);
-        });
-    }
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddcp");
+            File.WriteAllText(file, xml);
+            return file;
+        }
 
-    [Fact]
-    public void EditsAreSavedThroughRemoveRenameAndEverySave()
-    {
-        Ui.Run(() =>
-        {
-            string file = TempProject(TwoFiles);
-            TreeView tree;
-            List<string> seen = new List<string>();
-            using (MainForm f = Start(file, out tree))
-            {
-                ProjectControl panel = Field<ProjectControl>(f, "projectControl1");
-                ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
-                tree.SelectedNode = tree.Nodes[0].Nodes[1];
-                editor.Text = "av1 = avg(ai2, ai3)\n";
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Assert.Equal(1, tree.Nodes[0].ImageIndex);
-                Click(f, "tsmiSave_Click");
-                Assert.Equal(0, tree.Nodes[0].ImageIndex);
-                Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Reply(seen, DialogResult.Yes);
-                Click(panel, "tsmiDel_Click");
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                TypeIn("renamed");
-                Click(panel, "tsmiSaveAs_Click");
-                Assert.Equal(1, tree.Nodes[0].ImageIndex);
-                editor.Text = "bv4 = 0\n";
-                tree.SelectedNode = tree.Nodes[0];
-                Click(panel, "tsmiSaveProject_Click");
-                Assert.Equal(0, tree.Nodes[0].ImageIndex);
-            }
-            Assert.Equal("<PELNEMEX_DDC_Project><DDC Name=\"renamed\">bv4 = 0\n</DDC></PELNEMEX_DDC_Project>",
-                System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @">\s+<", "><").Trim());
-            File.Delete(file);
-        });
-    }
+        const string TwoFiles = "<PELNEMEX_DDC_Project><DDC Name=\"main\">bo0 = ondelay(bi0, 5)\n</DDC><DDC Name=\"second\">av0 = avg(ai0, ai1)\n</DDC></PELNEMEX_DDC_Project>";
 
-    [Fact]
-    public void CompileListsTheErrorThenTheSize()
-    {
-        Ui.Run(() =>
+        static MainForm Start(string project, out TreeView tree)
         {
-            string file = TempProject(TwoFiles);
-            TreeView tree;
-            using (MainForm f = Start(file, out tree))
-            {
-                ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
-                RichTextBox messages = Field<RichTextBox>(f, "rtbMessage");
-                editor.Text = "bo0 = nosuch(bi0, 5)\n";
-                Click(f, "tsmiCompile_Click");
-                Assert.Contains("行 1 : 無法辨識的函數 : nosuch", messages.Text);
-                Assert.DoesNotContain("程式碼長度", messages.Text);
-                editor.Text = "bo0 = ondelay(bi0, 5)\n";
-                Click(f, "tsmiCompile_Click");
-                Assert.Contains("程式碼長度", messages.Text);
-            }
-            File.Delete(file);
-        });
-    }
+            MainForm f = new MainForm(project, null);
+            f.Show();
+            tree = Field<TreeView>(Field<ProjectControl>(f, "projectControl1"), "trvProject");
+            return f;
+        }
 
-    [Fact]
-    public void ProjectWithAWrongRootOpensEmptyWithItsMessage()
-    {
-        Ui.Run(() =>
-        {
-            string file = TempProject("<Other><DDC Name=\"main\">x</DDC></Other>");
-            List<string> seen = new List<string>();
-            Reply(seen);
-            TreeView tree;
-            using (MainForm f = Start(file, out tree))
-            {
-                Assert.Empty(tree.Nodes[0].Nodes);
-            }
-            Assert.StartsWith("錯誤|System.NullReferenceException", seen.Single());
-            File.Delete(file);
-        });
-    }
+        static string EditorText(MainForm f) { return Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text; }
 
-    [Fact]
-    public void MissingRecentFileIsDropped()
-    {
-        Ui.Run(() =>
+        [Fact]
+        public void ProjectFromCommandLineFillsTheTreeAndASelectedFileGoesToTheEditor()
         {
-            string gone = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddc");
-            List<string> seen = new List<string>();
-            TreeView tree;
-            string file = TempProject(TwoFiles);
-            using (MainForm f = Start(file, out tree))
+            Ui.Run(() =>
             {
-                BralaNex.Project.SystemXml systemXml = Field<BralaNex.Project.SystemXml>(f, "systemXml");
-                systemXml.RecentFiles.Add(gone);
-                Click(f, "tsmiFile_DropDownOpening");
-                ToolStripMenuItem recent = Field<ToolStripMenuItem>(f, "tsmiRecentFiles");
+                string file = TempProject(TwoFiles);
+                TreeView tree;
+                using (MainForm f = Start(file, out tree))
+                {
+                    Assert.Equal(Path.GetFileNameWithoutExtension(file), tree.Nodes[0].Text);
+                    Assert.Equal("main,second", string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Assert.Equal("bo0 = ondelay(bi0, 5)\n", EditorText(f));
+                }
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void EditsAreSavedThroughRemoveRenameAndEverySave()
+        {
+            Ui.Run(() =>
+            {
+                string file = TempProject(TwoFiles);
+                TreeView tree;
+                List<string> seen = new List<string>();
+                using (MainForm f = Start(file, out tree))
+                {
+                    ProjectControl panel = Field<ProjectControl>(f, "projectControl1");
+                    ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    editor.Text = "av1 = avg(ai2, ai3)\n";
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Assert.Equal(1, tree.Nodes[0].ImageIndex);
+                    Click(f, "tsmiSave_Click");
+                    Assert.Equal(0, tree.Nodes[0].ImageIndex);
+                    Assert.Contains("<DDC Name=\"second\">av1 = avg(ai2, ai3)\n</DDC>", File.ReadAllText(file));
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Reply(seen, DialogResult.Yes);
+                    Click(panel, "tsmiDel_Click");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    TypeIn("renamed");
+                    Click(panel, "tsmiSaveAs_Click");
+                    Assert.Equal(1, tree.Nodes[0].ImageIndex);
+                    editor.Text = "bv4 = 0\n";
+                    tree.SelectedNode = tree.Nodes[0];
+                    Click(panel, "tsmiSaveProject_Click");
+                    Assert.Equal(0, tree.Nodes[0].ImageIndex);
+                }
+                Assert.Equal("<PELNEMEX_DDC_Project><DDC Name=\"renamed\">bv4 = 0\n</DDC></PELNEMEX_DDC_Project>",
+                    System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @">\s+<", "><").Trim());
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void CompileListsTheErrorThenTheSize()
+        {
+            Ui.Run(() =>
+            {
+                string file = TempProject(TwoFiles);
+                TreeView tree;
+                using (MainForm f = Start(file, out tree))
+                {
+                    ICSharpCode.TextEditor.TextEditorControl editor = Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1");
+                    RichTextBox messages = Field<RichTextBox>(f, "rtbMessage");
+                    editor.Text = "bo0 = nosuch(bi0, 5)\n";
+                    Click(f, "tsmiCompile_Click");
+                    Assert.Contains("行 1 : 無法辨識的函數 : nosuch", messages.Text);
+                    Assert.DoesNotContain("程式碼長度", messages.Text);
+                    editor.Text = "bo0 = ondelay(bi0, 5)\n";
+                    Click(f, "tsmiCompile_Click");
+                    Assert.Contains("程式碼長度", messages.Text);
+                }
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void ProjectWithAWrongRootOpensEmptyWithItsMessage()
+        {
+            Ui.Run(() =>
+            {
+                string file = TempProject("<Other><DDC Name=\"main\">x</DDC></Other>");
+                List<string> seen = new List<string>();
                 Reply(seen);
-                recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == gone).PerformClick();
-                Assert.DoesNotContain(gone, systemXml.RecentFiles);
-            }
-            Assert.Equal("錯誤|找不到檔案 : " + gone, seen.Single());
-            File.Delete(file);
-        });
+                TreeView tree;
+                using (MainForm f = Start(file, out tree))
+                {
+                    Assert.Empty(tree.Nodes[0].Nodes);
+                }
+                Assert.StartsWith("錯誤|System.NullReferenceException", seen.Single());
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void MissingRecentFileIsDropped()
+        {
+            Ui.Run(() =>
+            {
+                string gone = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ddc");
+                List<string> seen = new List<string>();
+                TreeView tree;
+                string file = TempProject(TwoFiles);
+                using (MainForm f = Start(file, out tree))
+                {
+                    BralaNex.Project.SystemXml systemXml = Field<BralaNex.Project.SystemXml>(f, "systemXml");
+                    systemXml.RecentFiles.Add(gone);
+                    Click(f, "tsmiFile_DropDownOpening");
+                    ToolStripMenuItem recent = Field<ToolStripMenuItem>(f, "tsmiRecentFiles");
+                    Reply(seen);
+                    recent.DropDownItems.Cast<ToolStripItem>().Single(i => i.ToolTipText == gone).PerformClick();
+                    Assert.DoesNotContain(gone, systemXml.RecentFiles);
+                }
+                Assert.Equal("錯誤|找不到檔案 : " + gone, seen.Single());
+                File.Delete(file);
+            });
+        }
     }
 }

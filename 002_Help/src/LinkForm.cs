@@ -9,6 +9,7 @@ namespace Help
     public class LinkForm : Form
     {
         TreeView tvTopics = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+        string linkText = "";
 
         public LinkForm(TreeView helpTree)
         {
@@ -22,7 +23,7 @@ namespace Help
             }
             tvTopics.ExpandAll();
             // 關閉後 Mono 的 TreeView 會清掉選取，所以選取時就記下標題
-            tvTopics.AfterSelect += delegate { LinkText = tvTopics.SelectedNode.Text; };
+            tvTopics.AfterSelect += delegate { linkText = tvTopics.SelectedNode.Text; };
             tvTopics.NodeMouseDoubleClick += delegate { DialogResult = DialogResult.OK; };
             Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 34 };
             Button btnOk = new Button { Text = "確定", DialogResult = DialogResult.OK, Location = new Point(130, 5) };
@@ -33,6 +34,9 @@ namespace Help
             CancelButton = btnCancel;
         }
 
-        public string LinkText { get; private set; } = "";
+        public string LinkText
+        {
+            get { return linkText; }
+        }
     }
 }

@@ -23,7 +23,6 @@ namespace TalsaVia
         public string ApplicationSoftwareVersion = "1.0";
         public BACNET_SEGMENTATION segmentationSupported = BACNET_SEGMENTATION.SEGMENTATION_NONE;
 
-        public device() { }
         public device(uint inst) { this.DeviceInstance = inst; }
 
         public void SetSoftwareVersion(string version) { ApplicationSoftwareVersion = version; }

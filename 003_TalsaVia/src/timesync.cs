@@ -10,12 +10,10 @@ namespace TalsaVia
     {
         private DateTime time;
 
-        public timesync() : this(DateTime.Now) { }
-
-        public timesync(DateTime dt)
+        public timesync()
             : base(BACnetEnums.BACNET_UNCONFIRMED_SERVICE.SERVICE_UNCONFIRMED_TIME_SYNCHRONIZATION)
         {
-            time = dt;
+            time = DateTime.Now;
         }
 
         public override byte[] Encode
