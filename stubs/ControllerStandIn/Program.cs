@@ -17,8 +17,10 @@ namespace ControllerStandIn
         const int Port = 47808;
         static Socket unicast;
         public static Controller State;
-        /// <summary>Clients whose last DeviceCommunicationControl gave the right password</summary>
+        /// <summary>Clients that gave the right password (DeviceCommunicationControl) since their last download</summary>
         static readonly HashSet<IPEndPoint> loggedIn = new HashSet<IPEndPoint>();
+        /// <summary>The client whose download of the program (file 676, from position 0 on) a login admitted</summary>
+        static IPEndPoint writer;
 
         public static int Main(string[] args)
         {
@@ -379,7 +381,7 @@ namespace ControllerStandIn
         /// <summary>
         /// DeviceCommunicationControl: [0] time duration, [1] enable/disable, [2] password. A controller
         /// holding a program takes only that program's password (Controller.Password); a wrong one is
-        /// refused with security / password-failure and logs the client out.
+        /// refused with security / password-failure.
         /// </summary>
         static byte[] DeviceCommunicationControl(byte[] f, int pos, byte invoke, IPEndPoint from)
         {
@@ -398,8 +400,6 @@ namespace ControllerStandIn
             bool ok = State.Password == null || State.Password.SequenceEqual(password);
             if (ok)
                 loggedIn.Add(from);
-            else
-                loggedIn.Remove(from);
             Log("DeviceCommunicationControl " + (enable == 0 ? "enable" : "disable") + (duration != 0 ? " " + duration + " min" : "")
                 + " password " + BitConverter.ToString(password) + " from " + from + (ok ? " -> ok" : " -> Error PASSWORD_FAILURE"));
             if (!ok)
@@ -410,8 +410,8 @@ namespace ControllerStandIn
 
         /// <summary>
         /// AtomicReadFile / AtomicWriteFile, stream access. A write at position 0 replaces the file's
-        /// content, one further on overwrites and extends it (-1 appends). The program (file 676) takes
-        /// a write only from a logged-in client while the program it holds has a password.
+        /// content, one further on overwrites and extends it (-1 appends). While the program (file 676)
+        /// has a password, it takes a download only from a client that logged in for it.
         /// </summary>
         static byte[] AtomicFile(byte[] f, int pos, byte invoke, BACNET_CONFIRMED_SERVICE service, IPEndPoint from)
         {
@@ -440,6 +440,9 @@ namespace ControllerStandIn
                 + (write ? " " + (data == null ? 0 : data.Length) + " bytes" : " count " + count) + " from " + from;
             BACNET_ERROR_CLASS errorClass = BACNET_ERROR_CLASS.ERROR_CLASS_SERVICES;
             BACNET_ERROR_CODE errorCode;
+            bool program = o != null && o == State.Find(BACNET_OBJECT_TYPE.OBJECT_FILE, 676);
+            if (write && program && start == 0)   // a login admits one download
+                writer = loggedIn.Remove(from) ? from : null;
             if (o == null || o.Data == null)
             {
                 errorClass = BACNET_ERROR_CLASS.ERROR_CLASS_OBJECT;
@@ -447,8 +450,7 @@ namespace ControllerStandIn
             }
             else if (!stream)
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_INVALID_FILE_ACCESS_METHOD;
-            else if (write && (o.Flag(BACNET_PROPERTY_ID.PROP_READ_ONLY) ||
-                o == State.Find(BACNET_OBJECT_TYPE.OBJECT_FILE, 676) && State.Password != null && !loggedIn.Contains(from)))
+            else if (write && (o.Flag(BACNET_PROPERTY_ID.PROP_READ_ONLY) || program && State.Password != null && !from.Equals(writer)))
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_FILE_ACCESS_DENIED;
             else if (start < (write ? -1 : 0) || start > o.Data.Length)
                 errorCode = BACNET_ERROR_CODE.ERROR_CODE_INVALID_FILE_START_POSITION;

@@ -67,6 +67,7 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
         readonly Label description = new Label();
         /// <summary>Where the typed part starts: after the character that opened the list.</summary>
         readonly int start;
+        bool disposeWhenIdle;
 
         public event EventHandler Closed;
 
@@ -132,14 +133,21 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
             if (key >= ' ' && provider.ProcessKey(key) == CompletionDataProviderKeyResult.NormalKey && textArea.CaretOffset >= start)
             {
                 string typed = textArea.Text.Substring(start, textArea.CaretOffset - start) + key;
+                ListViewItem chosen = null;
                 list.SelectedItems.Clear();
+                // the first entry equal to the typed word, else the first that starts with it
                 foreach (ListViewItem item in list.Items)
-                    if (item.Text.StartsWith(typed, StringComparison.OrdinalIgnoreCase))
+                    if (item.Text.StartsWith(typed, StringComparison.OrdinalIgnoreCase) && (chosen == null || item.Text.Length == typed.Length))
                     {
-                        item.Selected = true;
-                        item.EnsureVisible();
-                        break;
+                        chosen = item;
+                        if (item.Text.Length == typed.Length)
+                            break;
                     }
+                if (chosen != null)
+                {
+                    chosen.Selected = true;
+                    chosen.EnsureVisible();
+                }
                 return false;
             }
             if (key >= ' ')
@@ -187,6 +195,27 @@ namespace ICSharpCode.TextEditor.Gui.CompletionWindow
             Parent.Controls.Remove(this);
             if (Closed != null)
                 Closed(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Keeps the list's windows until the keys queued so far are dealt with: X sends a key typed
+        /// with the pointer over the list to them, and Mono drops it when they are gone.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !disposeWhenIdle)
+            {
+                disposeWhenIdle = true;
+                Application.Idle += DisposeWhenIdle;
+            }
+            else
+                base.Dispose(disposing);
+        }
+
+        void DisposeWhenIdle(object sender, EventArgs e)
+        {
+            Application.Idle -= DisposeWhenIdle;
+            Dispose();
         }
     }
 }
