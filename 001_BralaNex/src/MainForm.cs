@@ -457,10 +457,7 @@ namespace BralaNex
         void tsmiSave_Click(object sender, EventArgs e)
         {
             if (ddcName.StartsWith("\\"))
-            {
-                storeText();
                 projectControl1.SaveAllProject();
-            }
             else if (ddcName == "")
                 tsmiSaveAs_Click(sender, e);
             else
