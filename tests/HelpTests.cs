@@ -188,10 +188,20 @@ namespace Tests
                     Reply(seen);
                     buttons[2].PerformClick();
                     Assert.Equal("x z", tree.Nodes[0].Nodes[0].Tag);
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    editor.Text = "temp x temp";
+                    tree.SelectedNode = tree.Nodes[0];
+                    editor.Text = "temp";
+                    boxes[0].Text = "temp";
+                    boxes[1].Text = "temperature";
+                    Reply(seen);
+                    buttons[2].PerformClick();
+                    Assert.Equal("temperature", tree.Nodes[0].Tag);
+                    Assert.Equal("temperature x temperature", tree.Nodes[0].Nodes[0].Tag);
                     find.Close();
                     Assert.False(find.Visible);
                 }
-                Assert.Equal(new[] { "全部取代|已取代 2 處", "全部取代|已取代 1 處" }, seen);
+                Assert.Equal(new[] { "全部取代|已取代 2 處", "全部取代|已取代 1 處", "全部取代|已取代 3 處" }, seen);
             });
         }
 

@@ -1514,28 +1514,28 @@ namespace Help
             return toFind(FindText, IgnoreCase, true);
         }
         /// <summary>
-        /// Replaces the selection if it matches, then keeps replacing and finding until toFind
-        /// walks back to its starting node with no match. num counts that first replacement plus
-        /// every call that reports a further match; the final message shows the count, or says
-        /// there was no match when it is 0.
+        /// Walks every topic once in tree order from the first, replacing each match in its text
+        /// from the start; the search goes on after the inserted text, so it is never searched
+        /// again. num counts the replacements; the final message shows the count, or says there
+        /// was no match when it is 0 (also with no topics).
         /// </summary>
         private void toReplaceAll(string FindText, string ReplaceText, bool IgnoreCase)
         {
             int num = 0;
-            bool result = true;
-            if (cmpString(txtEditer.SelectedText, FindText, IgnoreCase))
+            if (tvIndex.Nodes.Count > 0)
             {
-                txtEditer.SelectedText = ReplaceText;
-                makeChange();
-                num++;
-            }
-            while (result)
-            {
-                result = toReplace(FindText, ReplaceText, IgnoreCase, false);
-                if (result)
+                tvIndex.SelectedNode = tvIndex.Nodes[0];
+                txtEditer.Select(0, 0);
+                do
                 {
-                    num++;
-                }
+                    while (toFindText(FindText, IgnoreCase))
+                    {
+                        txtEditer.SelectedText = ReplaceText;
+                        makeChange();
+                        num++;
+                    }
+                    tvIndex.SelectedNode = selectNextNode();
+                } while (tvIndex.SelectedNode != tvIndex.Nodes[0]);
             }
             if (num == 0)
             {

@@ -407,8 +407,15 @@ namespace TalsaVia
                 AskWhoIs(need);
             }
 
-            uint[] allDevs = new uint[Address_Cache.Count];
-            Address_Cache.Keys.CopyTo(allDevs, 0);
+            uint[] allDevs;
+            try
+            {
+                allDevs = Address_Cache.Keys.ToArray();
+            }
+            catch
+            {
+                return;     // 收到 I-Am 時正在變更, 下次再檢查
+            }
             foreach (uint key in allDevs)
             {
                 if (Address_Cache.ContainsKey(key))

@@ -127,7 +127,7 @@ namespace ControllerStandIn
             o.Props[BACNET_PROPERTY_ID.PROP_FILE_SIZE] = null;
             o.Props[BACNET_PROPERTY_ID.PROP_READ_ONLY] = bacdcode.encode_application_boolean(false);
             o.Props[BACNET_PROPERTY_ID.PROP_FILE_ACCESS_METHOD] = Enum(1);   // stream-access
-            o.Data = System.Text.Encoding.ASCII.GetBytes(name + " of device " + DeviceInstance + "\r\n");
+            o.Data = new byte[0];    // nothing downloaded yet
         }
 
         /// <summary>The object with this id; a Device instance of 4194303 means this device</summary>

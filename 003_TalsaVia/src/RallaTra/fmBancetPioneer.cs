@@ -640,11 +640,11 @@ namespace TalsaVia.RallaTra
         private void tsbWhoIs_Click(object sender, EventArgs e)
         {
             this.openBACnet();
-            Address.AskWhoIs((uint)this.tsnWhoIsMin.Value, (uint)this.tsnWhoIsMax.Value);
-            this.timer1.Enabled = true;
             Address.Clear();
             this.tscbDevices.Items.Clear();
             this.trvObject.Nodes.Clear();
+            Address.AskWhoIs((uint)this.tsnWhoIsMin.Value, (uint)this.tsnWhoIsMax.Value);
+            this.timer1.Enabled = true;
             this.DisplayMessage("Who is " + this.tsnWhoIsMin.Value.ToString() + "~" + this.tsnWhoIsMax.Value.ToString());
         }
         private void tsbSetUp_Click(object sender, EventArgs e)
