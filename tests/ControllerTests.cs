@@ -193,8 +193,11 @@ namespace Tests
                 {
                     foreach (string pw in new[] { "00001234", "00005678", "", "00001234" })
                     {
-                        if (pw == "")   // 沒有密碼的程式，不登入不能蓋掉有密碼的程式
+                        if (pw == "")   // 沒有密碼的程式 (新檔)，不登入不能蓋掉有密碼的程式
+                        {
+                            Click(f, "tsmiNew_Click");
                             Field<ICSharpCode.TextEditor.TextEditorControl>(f, "textEditorControl1").Text = "bo0 = ondelay(bi0, 9)\n";
+                        }
                         Password(seen, pw);
                         Reply(seen);
                         Click(f, "tsmiDownload_Click");

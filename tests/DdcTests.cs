@@ -2,10 +2,12 @@
  * DDC 編譯器 (BralaNex.DDC) 經由編輯器替身 (stubs/TextEditor，BACNET 高亮) 的工作：編譯、註解表、
  * 解碼回原文、錯誤訊息、重新縮排、專案視窗的檔案狀態。要在 xvfb 下以 MONO_IOMAP=all 執行。
  */
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BralaNex.DDC;
 using BralaNex.Project;
 using ICSharpCode.TextEditor;
+using ICSharpCode.TextEditor.Document;
 using Language;
 using Xunit;
 
@@ -61,14 +63,18 @@ namespace Tests
             Ui.Run(() =>
             {
                 RichTextBox messages = new RichTextBox();
-                DDC_Coder coder = new DDC_Coder(Editor("#password = 0\nav1 = foo(ai1)\nav2 = gate(bi1)\nelse\n"), messages);
+                TextEditorControl editor = Editor("#password = 0\n   zz8 = 2\nav1 = foo(ai1)\nav2 = gate(bi1)\nelse\n");
+                DDC_Coder coder = new DDC_Coder(editor, messages);
                 Assert.NotNull(coder.Code);
                 Assert.Contains(LangTools.GetString("sPasswordRange") + "0", messages.Text);
                 Assert.Contains(LangTools.GetString("sUnrecognizedFunction") + " : foo", messages.Text);
                 Assert.Contains(LangTools.GetString("sTooFewParameters") + " : 2", messages.Text);
                 Assert.Contains(LangTools.GetString("sElseNeedIf"), messages.Text);
+                Assert.Contains(LangTools.GetString("sUnknowParameter") + " : zz8", messages.Text);
+                Assert.Contains(Ui.Field<List<TextMarker>>(editor.Document.MarkerStrategy, "Markers"),
+                    m => Ui.Field<int>(m, "Offset") == editor.Text.IndexOf("zz8") && Ui.Field<int>(m, "Length") == 3);
                 // 參數個數與 if 結構只提示、畫底線，不計入錯誤數
-                Assert.Equal(2, coder.ErrorCount);
+                Assert.Equal(3, coder.ErrorCount);
             });
         }
 

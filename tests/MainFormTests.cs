@@ -79,6 +79,9 @@ namespace Tests
                     TypeIn("renamed");
                     Click(panel, "tsmiSaveAs_Click");
                     Assert.Equal(1, tree.Nodes[0].ImageIndex);
+                    editor.Text = "bv3 = 0\n";
+                    Click(panel, "複製DDCToolStripMenuItem_Click");
+                    Assert.Equal("bv3 = 0\n", Field<TreeNode>(panel, "CopyNode").Tag);
                     editor.Text = "bv4 = 0\n";
                     tree.SelectedNode = tree.Nodes[0];
                     Click(panel, "tsmiSaveProject_Click");

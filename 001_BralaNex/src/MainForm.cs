@@ -376,11 +376,14 @@ namespace BralaNex
                 splitContainer1.Panel1Collapsed = true;
             else if (cmd.command == ProjectCommand.storeText)
                 storeText();
+            else if (cmd.command == ProjectCommand.closeProject && ddcName.StartsWith("\\" + cmd.name + "\\"))
+                loadText("", "");
         }
 
         void loadText(string name, string text)
         {
             storeText();
+            askSaveFile();
             ddcName = name;
             textEditorControl1.Text = text;
             loadedText = textEditorControl1.Text;
@@ -395,6 +398,16 @@ namespace BralaNex
         {
             if (ddcName.StartsWith("\\") && textEditorControl1.Text != loadedText)
                 projectControl1.saveProjectDDC(ddcName.Substring(1), loadedText = textEditorControl1.Text);
+        }
+
+        /// <summary>
+        /// 單獨的 .ddc 檔內容變過時問要不要存，Yes 就存檔。
+        /// </summary>
+        void askSaveFile()
+        {
+            if (ddcName != "" && !ddcName.StartsWith("\\") && textEditorControl1.Text != loadedText && MessageBox.Show(LangTools.GetString("sWantToSave"),
+                LangTools.GetString("sMessage"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                saveFile(ddcName);
         }
 
         /// <summary>
@@ -540,6 +553,7 @@ namespace BralaNex
             fmWatch.ClearObjects();
             BACnetObjectCenter.CurrentDevice = uint.MaxValue;
             storeText();
+            askSaveFile();
             if (projectControl1.AnyProjectUnsaved && MessageBox.Show(LangTools.GetString("sWantToSave"), LangTools.GetString("sMessage"),
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 projectControl1.SaveAllProject();

@@ -751,6 +751,7 @@ namespace BralaNex {
             // place.
             if (trvProject.SelectedNode.Level == 1)
             {
+                projectHandler(new ProjectControlClass(ProjectCommand.storeText, "", ""), null);
                 CopyNode = (TreeNode)trvProject.SelectedNode.Clone();
             }
 
@@ -794,7 +795,9 @@ namespace BralaNex {
                 {
                     SaveProject();
                 }
+                string name = currentProjectNode.Text;
                 currentProjectNode.Remove();
+                projectHandler(new ProjectControlClass(ProjectCommand.closeProject, name, ""), null);
             }
 
         }

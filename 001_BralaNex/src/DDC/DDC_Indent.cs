@@ -109,7 +109,7 @@ namespace BralaNex.DDC
                     }
                     str2 = str2 + TextWords[i].Word;
                     flag = TextWords[i].Color == DDC_Const.ColorComment;
-                    if (!(flag || ((i >= (TextWords.Count - 1)) || TextWords[i + 1].Word.Equals("(") || TextWords[i + 1].Word.Equals(",") || (TextWords[i].Word.Equals("-") && !TextWords[i + 1].IsWhiteSpace && (i == 0 || !char.IsLetterOrDigit(TextWords[i - 1].Word[0]))) || (TextWords[i].Word.Equals("!") || (TextWords[i].Word.Equals("~") || (TextWords[i].Word.Equals("@") || (TextWords[i].Word.Equals("#") || (TextWords[i + 1].Word.Equals(".") || (TextWords[i].Word.Equals(".") || (TextWords[i + 1].Word.Equals("$") || TextWords[i].Word.Equals("$")))))))))))
+                    if (!(flag || ((i >= (TextWords.Count - 1)) || TextWords[i + 1].Word.Equals("(") || TextWords[i + 1].Word.Equals(",") || (TextWords[i].Word.Equals("-") && !TextWords[i + 1].IsWhiteSpace && (i == 0 || TextWords[i - 1].IsWhiteSpace || !char.IsLetterOrDigit(TextWords[i - 1].Word[0]))) || (TextWords[i].Word.Equals("!") || (TextWords[i].Word.Equals("~") || (TextWords[i].Word.Equals("@") || (TextWords[i].Word.Equals("#") || (TextWords[i + 1].Word.Equals(".") || (TextWords[i].Word.Equals(".") || (TextWords[i + 1].Word.Equals("$") || TextWords[i].Word.Equals("$")))))))))))
                     {
                         string str = TextWords[i].Word + TextWords[i + 1].Word;
                         if (!((str.Equals("==") || str.Equals(">=")) || (str.Equals("<=") || (str.Equals(">>") || str.Equals("<<")))))

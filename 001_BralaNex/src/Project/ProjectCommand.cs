@@ -8,5 +8,6 @@ namespace BralaNex.Project
         loadText,
         hideMe,
         storeText,
+        closeProject,
     }
 }

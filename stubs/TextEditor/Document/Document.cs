@@ -110,23 +110,25 @@ namespace ICSharpCode.TextEditor.Document
 
     public sealed class TextWord
     {
-        readonly string word;
+        /// <summary>The word as it stands in the line, a blank's space or tab too (painting draws these)</summary>
+        internal readonly string Text;
         readonly int offset;
         readonly Color color;
 
         internal TextWord(string word, int offset, Color color)
         {
-            this.word = word;
+            Text = word;
             this.offset = offset;
             this.color = color;
         }
 
-        public string Word { get { return word; } }
+        /// <summary>The word's text; empty for a blank.</summary>
+        public string Word { get { return IsWhiteSpace ? "" : Text; } }
         /// <summary>Offset of the word in its line.</summary>
         public int Offset { get { return offset; } }
         public Color Color { get { return color; } }
         /// <summary>A blank: every space or tab is a word of its own.</summary>
-        public bool IsWhiteSpace { get { return word == " " || word == "\t"; } }
+        public bool IsWhiteSpace { get { return Text == " " || Text == "\t"; } }
     }
 
     public enum TextMarkerType
