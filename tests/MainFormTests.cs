@@ -9,6 +9,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BralaNex;
+using BralaNex.Editor;
+using ICSharpCode.TextEditor;
+using ICSharpCode.TextEditor.Gui.CompletionWindow;
 using Xunit;
 using static Tests.Ui;
 
@@ -156,6 +159,57 @@ namespace Tests
                 Assert.Equal("錯誤|找不到檔案 : " + gone, seen.Single());
                 File.Delete(file);
             });
+        }
+
+        [Fact]
+        public void CompletionOffersThePriorityOfAnOutputAndEnterInsertsIt()
+        {
+            Ui.Run(() =>
+            {
+                string file = TempProject(TwoFiles);
+                TreeView tree;
+                using (MainForm f = Start(file, out tree))
+                {
+                    TextEditorControl editor = Field<TextEditorControl>(f, "textEditorControl1");
+                    TextArea area = editor.ActiveTextAreaControl.TextArea;
+                    editor.Text = "";
+                    foreach (char c in "bo1.")
+                        Call(area, "OnKeyPress", new KeyPressEventArgs(c));
+                    ListView list = Field<ListView>(f.Controls.OfType<CodeCompletionWindow>().Single(), "list");
+                    Assert.Contains("py", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Call(area, "OnKeyPress", new KeyPressEventArgs('p'));
+                    Call(area, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    Assert.Equal("bo1.py", editor.Text);
+                }
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void UserSnippetIsSavedAndListedAgain()
+        {
+            Restoring(() => Ui.Run(() =>
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "subuser.xml"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sub.xml"), Path.Combine(Application.StartupPath, "sub.xml"), true);
+                using (SubroutineForm f = new SubroutineForm(0))
+                {
+                    f.Show();
+                    Click(f, "btnAdd_Click");
+                    Field<TextBox>(f, "txtName").Text = "pump";
+                    Field<TextBox>(f, "txtDiscription").Text = "starts the pump";
+                    Field<RichTextBox>(f, "rtbCode").Text = "bo1 = bi1\n";
+                    Click(f, "btnAckAdd_Click");
+                    f.Close();
+                }
+                Assert.Contains("pump", File.ReadAllText(Path.Combine(Application.StartupPath, "subuser.xml")));
+                using (SubroutineForm f = new SubroutineForm(0))
+                {
+                    f.Show();
+                    Field<ComboBox>(f, "cmbGroup").SelectedItem = "normal";
+                    Assert.Contains("pump", Field<ListBox>(f, "lsbSubroutine").Items.Cast<string>());
+                }
+            }), "subuser.xml", "sub.xml");
         }
     }
 }

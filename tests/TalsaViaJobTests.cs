@@ -7,7 +7,9 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using BACnetEnums;
 using TalsaVia;
+using TalsaVia.RallaTra;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -166,6 +168,56 @@ namespace Tests
                 new object_backup_restore().Load(file);
             });
             Assert.Equal("kept", objutility.AVs[1].Description);
+        }
+
+        [Fact]
+        public void SetupIsSavedAndTheToolStartsWithIt()
+        {
+            string iface = BACnetObjectCenter.InterFaceName, picked = null;
+            Restoring(() => BacnetLoop.Run(() =>
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "bpConfig.dat"));
+                OnDialog(d =>
+                {
+                    Field<ComboBox>(d, "cmbInterface").SelectedIndex = 0;
+                    picked = (string)Field<ComboBox>(d, "cmbInterface").SelectedItem;
+                    Field<NumericUpDown>(d, "numDeviceInst").Value = 4190002;
+                    Field<NumericUpDown>(d, "numPort").Value = 47809;
+                    Field<Button>(d, "btnOK").PerformClick();
+                }, d => d is fmIBTSetup);
+                using (fmBancetPioneer first = new fmBancetPioneer())
+                    first.Show();
+                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "bpConfig.dat")));
+                using (fmBancetPioneer f = new fmBancetPioneer())
+                {
+                    f.Show();
+                    Assert.Equal(4190002u, Field<uint>(f, "myInst"));
+                    Assert.Equal((ushort)47809, Field<ushort>(f, "myIpPort"));
+                    Assert.EndsWith(" : " + BACnetObjectCenter.InterFaceName, picked);
+                }
+                BACnetObjectCenter.InterFaceName = iface;
+            }), "bpConfig.dat");
+        }
+
+        [Fact]
+        public void SavedTreeListsTheDeviceAndItsObjects()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            fmBancetPioneer f = null;
+            Restoring(() => f = BacnetLoop.Run(() => { fmBancetPioneer m = new fmBancetPioneer(4190001, 47808, "lo"); m.Show(); return m; }), "bpConfig.dat");
+            ToolStripComboBox devices = Field<ToolStripComboBox>(f, "tscbDevices");
+            TreeView tree = Field<TreeView>(f, "trvObject");
+            Assert.True(BacnetLoop.WaitFor(() => devices.Items.Contains(Dev.ToString())));
+            BacnetLoop.Run(() => devices.SelectedItem = Dev.ToString());
+            Assert.True(BacnetLoop.WaitFor(() => tree.Nodes[0].ImageIndex == 2, 20000));
+            BacnetLoop.Run(() => { PickFile(file); Click(f, "tsbSave_Click"); f.Close(); });
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+            Assert.StartsWith("[Device ", lines[0]);
+            Assert.Equal(f.objectNb + 1, (uint)lines.Length);
+            Assert.Contains("DEVICE 1001:", lines);
+            Assert.Contains("ANALOG INPUT 1:", lines);
+            Assert.Contains("FILE 676:", lines);
         }
     }
 }

@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -85,6 +86,19 @@ namespace Tests
                 }
             };
             t.Start();
+        }
+
+        /// <summary>Runs a, then puts the named files beside the program (Application.StartupPath) back as they were.</summary>
+        public static void Restoring(Action a, params string[] names)
+        {
+            string[] paths = names.Select(n => Path.Combine(Application.StartupPath, n)).ToArray();
+            byte[][] kept = paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
+            try { a(); }
+            finally
+            {
+                for (int i = 0; i < paths.Length; i++)
+                    if (kept[i] == null) File.Delete(paths[i]); else File.WriteAllBytes(paths[i], kept[i]);
+            }
         }
 
         public static void TypeIn(string text) { OnDialog(d => { d.Controls.OfType<TextBox>().First().Text = text; d.DialogResult = DialogResult.OK; }); }
