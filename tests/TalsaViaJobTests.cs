@@ -185,17 +185,23 @@ namespace Tests
                     Field<NumericUpDown>(d, "numPort").Value = 47809;
                     Field<Button>(d, "btnOK").PerformClick();
                 }, d => d is fmIBTSetup);
-                using (fmBancetPioneer first = new fmBancetPioneer())
-                    first.Show();
-                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "bpConfig.dat")));
-                using (fmBancetPioneer f = new fmBancetPioneer())
+                try
                 {
-                    f.Show();
-                    Assert.Equal(4190002u, Field<uint>(f, "myInst"));
-                    Assert.Equal((ushort)47809, Field<ushort>(f, "myIpPort"));
-                    Assert.EndsWith(" : " + BACnetObjectCenter.InterFaceName, picked);
+                    using (fmBancetPioneer first = new fmBancetPioneer())
+                        first.Show();
+                    Assert.True(File.Exists(Path.Combine(Application.StartupPath, "bpConfig.dat")));
+                    using (fmBancetPioneer f = new fmBancetPioneer())
+                    {
+                        f.Show();
+                        Assert.Equal(4190002u, Field<uint>(f, "myInst"));
+                        Assert.Equal((ushort)47809, Field<ushort>(f, "myIpPort"));
+                        Assert.EndsWith(" : " + BACnetObjectCenter.InterFaceName, picked);
+                    }
                 }
-                BACnetObjectCenter.InterFaceName = iface;
+                finally
+                {
+                    BACnetObjectCenter.InterFaceName = iface;   // the stack stays on lo
+                }
             }), "bpConfig.dat");
         }
 

@@ -281,7 +281,8 @@ namespace TalsaVia
 
                 if (rebuff != null)
                 {
-                    AddRevData(ipAddr, rebuff);
+                    lock (this)     // 下一包已在另一執行緒收到時，依序處理
+                        AddRevData(ipAddr, rebuff);
                 }
             }
             catch
