@@ -1489,20 +1489,7 @@ namespace Help
         }
         /// <summary>
         /// Replaces the current selection when it equals the search text, then moves to the next
-        /// match and returns toFind's result. This overload lets toReplaceAll suppress the no-match
-        /// message.
-        /// </summary>
-        private bool toReplace(string FindText, string ReplaceText, bool IgnoreCase, bool showMsg)
-        {
-            if (cmpString(txtEditer.SelectedText, FindText, IgnoreCase))
-            {
-                txtEditer.SelectedText = ReplaceText;
-                makeChange();
-            }
-            return toFind(FindText, IgnoreCase, showMsg);
-        }
-        /// <summary>
-        /// Same as the overload above, always showing the no-match message.
+        /// match and returns toFind's result, showing the no-match message.
         /// </summary>
         private bool toReplace(string FindText, string ReplaceText, bool IgnoreCase)
         {
