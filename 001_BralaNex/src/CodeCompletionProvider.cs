@@ -102,7 +102,7 @@ namespace BralaNex
                 {
                     return DDC.DDC_Const.iCompletionOutRegs;
                 }
-                else if ((expressionJustBeforeOffset != null && expressionJustBeforeOffset.Trim().EndsWith("=")) || expressionJustBeforeOffset.Equals("if") || expressionJustBeforeOffset.Equals("elif"))
+                else if (expressionJustBeforeOffset != null && (expressionJustBeforeOffset.Trim().EndsWith("=") || expressionJustBeforeOffset.Equals("if") || expressionJustBeforeOffset.Equals("elif")))
                 {
                     return DDC.DDC_Const.iCompletionFuncReg;
                 }
