@@ -48,6 +48,8 @@ namespace BralaNex.DDC
                 TextMarker strMarker;
                 int compileChar = 0;//已經編譯過的字數
                 errorCnt = 0;//錯誤計數
+                functions.Clear();
+                listIF.Clear();
                 for (int aLine = 0; aLine < functionNb; aLine++)
                 {
                     List<TextWord> listTextWord = txtEditor.Document.GetLineSegment(aLine).Words;
