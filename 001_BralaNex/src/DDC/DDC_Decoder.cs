@@ -103,9 +103,7 @@ namespace BralaNex.DDC
 
         private void replaceEditor(string Text)
         {
-            Clipboard.SetText(Text);
-            this.txtEditor.ActiveTextAreaControl.TextArea.ClipboardHandler.SelectAll(this.txtEditor, null);
-            this.txtEditor.ActiveTextAreaControl.TextArea.ClipboardHandler.Paste(this.txtEditor, null);
+            this.txtEditor.Text = Text;
         }
 
         public void Decode()
@@ -114,7 +112,7 @@ namespace BralaNex.DDC
             int offset = DDC_Start;
 
             //for bytes less than password(4bytes), return it.
-            if (DDC_Code.Length < (offset + 3 + 1))
+            if (DDC_Code == null || DDC_Code.Length < (offset + 3 + 1))
                 return;
 
             uint password = 0;
@@ -142,6 +140,11 @@ namespace BralaNex.DDC
                     //Init with no parameter.
                     if (functionBase.MinFpNb == 0)
                     {
+                        if (offset >= DDC_Code.Length)
+                        {
+                            showMessage("Byte[" + offset.ToString() + "], " + LangTools.GetString("sExpectedA") + " const_End", true);
+                            return;
+                        }
                         if (DDC_Code[offset] != 63)
                         {
                             showMessage("Byte[" + offset.ToString() + "] = 0x" + DDC_Code[offset].ToString("X").PadLeft(2, '0') +
