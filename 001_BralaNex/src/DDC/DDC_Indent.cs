@@ -132,6 +132,7 @@ namespace BralaNex.DDC
         {
             get
             {
+                this.listIF.Clear();
                 int totalNumberOfLines = ((TextEditorControlBase)this.txtEditor).Document.TotalNumberOfLines;
                 string str = "";
                 for (int i = 0; i < totalNumberOfLines; i++)
