@@ -55,7 +55,7 @@ namespace BralaNex.DDC
 
            if (isParameterOutOfRange(3, 100000f, 0f, true))
            {
-               return sOutOfRange("ki", 100 , 1f);
+               return sOutOfRange("ki", 100000f , 0f);
            }
 
            if (isParameterOutOfRange(4, 100f, 0f, true))
