@@ -75,8 +75,8 @@ namespace BralaNex.DDC
         }
         public static RevType GetRevType(byte code)
         {
-            // Keeps only the top two bits and leaves them in place instead of shifting them down.
-            return (RevType)(code & 0xc0);
+            // Keeps only the top two bits and shifts them down to the low two bits.
+            return (RevType)((code & 0xc0) >> 6);
         }
     }
 }
