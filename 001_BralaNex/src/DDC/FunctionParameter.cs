@@ -45,7 +45,7 @@ namespace BralaNex.DDC{
 			if (len < 1 || len > 4) return 0;
 			if (data.Length < offset_ + len) return 0;
 			for (int i = 0; i < len; i++) {
-				rtn += data[offset_ + i] << (i*8);
+				rtn += (long)data[offset_ + i] << (i*8);
 			}
 			return rtn;
 		}
@@ -131,6 +131,9 @@ namespace BralaNex.DDC{
 				return;
 			} else if (FunctionEnum.isOther(code)) {
 				offset = decodeOther(data, offset_);
+				return;
+			} else if ((code & 0x3F) == (int)FunctionEnum.ParameterType.Branch) {
+				offset = decodeBranch(data, offset_);
 				return;
 			}
 			offset = offset_ + 1;
@@ -281,6 +284,7 @@ namespace BralaNex.DDC{
 						FunctionParameter fp = defined.Values[defined.IndexOfKey(sDefName)];
 						type = fp.type;
 						objType = fp.objType;
+						priority = fp.priority;
 						intValue = fp.intValue;
 						floatValue = fp.floatValue;
 						break;
@@ -797,6 +801,7 @@ namespace BralaNex.DDC{
 						type == FunctionEnum.ParameterType.Min || 
 						type == FunctionEnum.ParameterType.Hour || 
 						type == FunctionEnum.ParameterType.Dom || 
+						type == FunctionEnum.ParameterType.Mon || 
 						type == FunctionEnum.ParameterType.Year || 
 						type == FunctionEnum.ParameterType.Dow || 
 						type == FunctionEnum.ParameterType.DayMins  ||
@@ -806,6 +811,7 @@ namespace BralaNex.DDC{
 		public bool isConstant {
 			get {
 				return (type == FunctionEnum.ParameterType.const_True ||
+						type == FunctionEnum.ParameterType.const_False ||
 						type == FunctionEnum.ParameterType.const_End ||
 						type == FunctionEnum.ParameterType.const_Float ||
 						type == FunctionEnum.ParameterType.const_Null ||
