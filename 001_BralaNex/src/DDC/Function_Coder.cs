@@ -365,7 +365,7 @@ namespace BralaNex.DDC
                         bool flag = true;
                         while ((offset >= 0) && (offset < this.textWords.Count))
                         {
-                            offset = this.Trim(offset, "");
+                            offset = this.Trim(offset, LangTools.GetString("sSyntaxErrNeedBrackets"));
                             if (offset < 0)
                             {
                                 break;
