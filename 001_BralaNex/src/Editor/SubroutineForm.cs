@@ -134,6 +134,7 @@ namespace BralaNex.Editor
 		/// </summary>
 		private List<SubroutineClass> subs = new List<SubroutineClass>();
 		private bool changed = false;
+		private bool docChanged = false;
 
 		private string insertString = "";
 		/// <summary>
@@ -183,6 +184,7 @@ namespace BralaNex.Editor
 		/// </summary>
 		private void changeGroup(){
 			if(preGroupName != null && preGroupName != ""){
+				docChanged = true;
 				XmlNode xnMain= xmlDoc.SelectSingleNode("ICDHSUB");
 				XmlElement xe1Main = (XmlElement)xnMain;
 				XmlNodeList xeGroups = xe1Main.ChildNodes;
@@ -505,19 +507,19 @@ namespace BralaNex.Editor
 		/// </summary>
 		private void SubroutineForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			if(changed){
+			if(changed || docChanged){
 				saveXml();
 			}
 		}
 
 		/// <summary>
-		/// Divides the pointer's Y by the first item's height. With 16-pixel items, Y = 40 gives
-		/// index 2, whose description becomes the tooltip.
+		/// Divides the pointer's Y by the first item's height and adds the top visible index. With
+		/// 16-pixel items, Y = 40 gives the item 2 below the top one, whose description becomes the tooltip.
 		/// </summary>
 		private void lsbSubroutine_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(this.lsbSubroutine.Items.Count > 0){
-				int c = e.Y / (this.lsbSubroutine.GetItemHeight(0));
+				int c = this.lsbSubroutine.TopIndex + e.Y / (this.lsbSubroutine.GetItemHeight(0));
 				if(c < lsbSubroutine.Items.Count ){
 					if(preTip != subs[c].Discription ){
 						toolTip1.SetToolTip(this.lsbSubroutine,subs[c].Discription);
@@ -611,8 +613,10 @@ namespace BralaNex.Editor
 			e.DrawBackground();
 			e.DrawFocusRectangle();
 			if(e.Index >= 0){
-				e.Graphics.DrawString((lsbSubroutine.Items[e.Index]).ToString(),e.Font,
-					new System.Drawing.SolidBrush(e.ForeColor), e.Bounds);
+				using(System.Drawing.SolidBrush br = new System.Drawing.SolidBrush(e.ForeColor)){
+					e.Graphics.DrawString((lsbSubroutine.Items[e.Index]).ToString(),e.Font,
+						br, e.Bounds);
+				}
 			}
 		}
 
