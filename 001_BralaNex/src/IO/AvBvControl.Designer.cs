@@ -79,7 +79,8 @@ namespace BralaNex.IO
             treeNode6.ForeColor = System.Drawing.Color.Green;
             treeNode6.Name = "Node1";
             treeNode6.Text = "Waiting";
-            treeNode7.Name = "Navy";
+            treeNode7.ForeColor = System.Drawing.Color.Navy;
+            treeNode7.Name = "Node2";
             treeNode7.Text = "Waiting";
             treeNode8.ForeColor = System.Drawing.Color.Green;
             treeNode8.Name = "Node3";
