@@ -21,8 +21,8 @@ namespace BralaNex.IO
         /// </summary>
         public ToolStripButton btnChange = null;
         /// <summary>
-        /// Leaf last shown in IOConfig. The write-back targets this leaf and then clears it, so one
-        /// edit is committed only once.
+        /// Leaf last shown in IOConfig. The write-back targets this leaf and, when the selection
+        /// changes, then clears it, so one edit is committed only once.
         /// </summary>
         TreeNode PreselNode = null;
 
@@ -155,7 +155,8 @@ namespace BralaNex.IO
                 PreselNode.ForeColor = BO.TextColor;
                 PreselNode.BackColor = BO.BackColor;
                 setChange();
-                PreselNode = null;
+                // EndEdit passes a null e; the leaf stays selected, so keep it as the target.
+                if (e != null) { PreselNode = null; }
             }
         }
         private void trvIO_DoubleClick(object sender, EventArgs e)
@@ -167,7 +168,7 @@ namespace BralaNex.IO
             { mForm.ioWatchObject(trvIO.SelectedNode.Text); }
         }
         /// <summary>
-        /// Passes nulls because the handler never reads its arguments.
+        /// Passes nulls; the handler reads a null e as an on-demand write-back.
         /// </summary>
         public void EndEdit() { trvIO_BeforeSelect(null, null); }
         public void SelNull()
