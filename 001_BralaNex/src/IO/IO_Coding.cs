@@ -327,7 +327,7 @@ namespace BralaNex.IO
             if (data.Length < offset + 7)
                 return;
             int len = BitConverter.ToInt32(data, offset);
-            if (data.Length < offset + len)
+            if (len < 0 || len > data.Length - offset)
                 return;
             gatewayData = new byte[len];
             for (int i = 0; i < len; i++)
