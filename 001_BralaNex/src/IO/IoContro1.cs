@@ -150,7 +150,7 @@ namespace BralaNex.IO
 				for(int l = 0; l < k; l++)
 					addNode(iovTypes[l], j++);
 				if(m < 0){
-					j += 32;
+					j += 32 - k;
 				}
 				else
 					j += m;
