@@ -14,9 +14,13 @@ namespace BralaNex.IO
     {
         basicObject basIO;
         bool changed;
+        string hiValueCaption;
+        string lowValueCaption;
         public ObjectConfig()
         {
             InitializeComponent();
+            hiValueCaption = lblHiValue.Text;
+            lowValueCaption = lblLowValue.Text;
         }
         /// <summary>
         /// Is changed or not.
@@ -110,7 +114,12 @@ namespace BralaNex.IO
         {
             get
             {
-                try { return (BACnetEnums.BACNET_ENGINEERING_UNITS)cmbUnit.SelectedIndex; }
+                try
+                {
+                    if (cmbUnit.SelectedIndex < 0)
+                        throw new InvalidOperationException();
+                    return (BACnetEnums.BACNET_ENGINEERING_UNITS)cmbUnit.SelectedIndex;
+                }
                 catch
                 {
                     if (ioType == IOV_Type.ao)
@@ -164,6 +173,11 @@ namespace BralaNex.IO
             {
                 lblHiValue.Text = "Max. Value";
                 lblLowValue.Text = "Pulse Value";
+            }
+            else
+            {
+                lblHiValue.Text = hiValueCaption;
+                lblLowValue.Text = lowValueCaption;
             }
             cmbMode.Items.Clear();
             cmbUnit.Items.Clear();
