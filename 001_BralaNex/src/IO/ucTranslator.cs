@@ -280,6 +280,7 @@ namespace BralaNex.IO
 					tsbEnabled.Text = "Gateway Enabled";
 				}
 				
+				tsbEnabled.Checked = value;
 				dgvRegister.Visible = value;
 				tsbImport.Enabled = value;
 				tsbExprot.Enabled = value;
@@ -691,6 +692,9 @@ namespace BralaNex.IO
 					else if (ch == '=')
 					{
 						inst = rn;
+						int maxNb = isBv ? DDC.DDC_Const.BV_Nb : DDC.DDC_Const.AV_Nb;
+						if (inst >= maxNb)
+							inst = maxNb - 1;
 					}
 				}
 			}
@@ -897,6 +901,10 @@ namespace BralaNex.IO
 			int LinkNb = 1;
 			if (dgvRegister.SelectedRows.Count > 0){
 				bool isReverse = (dgvRegister.SelectedRows.Count > 1 && dgvRegister.SelectedRows[0].Index > dgvRegister.SelectedRows[1].Index);
+				DataGridViewRow refRow = dgvRegister.SelectedRows[isReverse ? dgvRegister.SelectedRows.Count - 1 : 0];
+				object refMReg = refRow.Cells[0].Value;
+				object refSlave = refRow.Cells[1].Value;
+				object refReg = refRow.Cells[2].Value;
 				using (gwReferencePaste ref3 = new gwReferencePaste(tsbSet.Text))
 				if (ref3.ShowDialog() == DialogResult.Yes)
 				{
@@ -913,9 +921,9 @@ namespace BralaNex.IO
 							r = dgvRegister.Rows[dgvRegister.Rows.Count - 2];
 						}
 
-						r.Cells[0].Value = refPasteMReg(ref3.UID, dgvRegister.SelectedCells[0].Value, LinkNb);
-						r.Cells[1].Value = refPasteSlave(ref3.Slave, dgvRegister.SelectedCells[1].Value, LinkNb);
-						r.Cells[2].Value = refPasteReg(ref3.RegCoil, dgvRegister.SelectedCells[2].Value , LinkNb);
+						r.Cells[0].Value = refPasteMReg(ref3.UID, refMReg, LinkNb);
+						r.Cells[1].Value = refPasteSlave(ref3.Slave, refSlave, LinkNb);
+						r.Cells[2].Value = refPasteReg(ref3.RegCoil, refReg, LinkNb);
 						
 						LinkNb++;
 					}
