@@ -26,7 +26,7 @@ namespace BralaNex.Project
             this.projectFileName = projectName;
             this.loadProject();
             FileInfo fi = new FileInfo(projectName);
-            if (fi.Extension.Equals(this.projectExtension))
+            if (fi.Extension.Equals(this.projectExtension, StringComparison.OrdinalIgnoreCase))
             {
                 this.name = UtilityClass.getFileName(fi.Name);
                 this.path = fi.DirectoryName;
@@ -46,6 +46,7 @@ namespace BralaNex.Project
                 this.codes.Clear();
                 try
                 {
+                    this.xmlDoc.XmlResolver = null;
                     this.xmlDoc.Load(this.projectFileName);
                     XmlNodeList children = this.xmlDoc.SelectSingleNode(this.rootNodeName).ChildNodes;
                     foreach (XmlNode child in children)
