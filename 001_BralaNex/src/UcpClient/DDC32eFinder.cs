@@ -27,8 +27,8 @@ namespace BralaNex.UcpClient
         {
             int backIdx = 4;
             this.valid = data.Length == (0x80 + backIdx);
-            this.valid &= Finder_PORT == ((data[0] << 8) | data[1]);
-            this.valid &= ((data[2] << 8) | data[3]) == 0x80;
+            this.valid = this.valid && Finder_PORT == ((data[0] << 8) | data[1]);
+            this.valid = this.valid && ((data[2] << 8) | data[3]) == 0x80;
             if (this.valid)
             {
                 this.isUnicast = unicast;
