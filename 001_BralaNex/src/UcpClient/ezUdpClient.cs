@@ -119,10 +119,14 @@ namespace BralaNex.UcpClient
                         {
                             if (this.iAmLst[i].UniqueID == item.UniqueID)
                             {
-                                return;
+                                item = null;
+                                break;
                             }
                         }
-                        this.iAmLst.Add(item);
+                        if (item != null)
+                        {
+                            this.iAmLst.Add(item);
+                        }
                     }
                 }
             }
