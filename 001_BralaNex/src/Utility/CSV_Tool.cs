@@ -149,9 +149,10 @@ namespace BralaNex.Utility
                 {
                     byte[] b = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(950), System.Text.Encoding.Unicode.GetBytes(returnData));
                     // FileMode.Create replaces any existing file.
-                    FileStream fsIn = new FileStream(filename, System.IO.FileMode.Create);
-                    fsIn.Write(b, 0, b.Length);
-                    fsIn.Close();
+                    using (FileStream fsIn = new FileStream(filename, System.IO.FileMode.Create))
+                    {
+                        fsIn.Write(b, 0, b.Length);
+                    }
                     return true;
                 }
                 catch
