@@ -376,7 +376,7 @@ namespace Help
             // 
             // saveHelper
             // 
-            this.saveHelper.Filter = "Help|*.hlp";
+            this.saveHelper.Filter = "Help|*.xlhp";
             // 
             // HelpForm
             //
