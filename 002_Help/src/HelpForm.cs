@@ -268,6 +268,7 @@ namespace Help
                 if (tvIndex.SelectedNode.Index < nodes.Count - 1)
                 {
                     nodes.Insert(theNode.Index + 2, newNode);
+                    makeChange();
                     theNode.Remove();
                     tvIndex.SelectedNode = newNode;
                 }
@@ -276,6 +277,7 @@ namespace Help
                     if (tvIndex.SelectedNode.Level > 0)
                     {
                         parNodes.Insert(theNode.Parent.Index + 1, newNode);
+                        makeChange();
                         theNode.Remove();
                         tvIndex.SelectedNode = newNode;
                     }
@@ -302,6 +304,7 @@ namespace Help
                     if (tvIndex.SelectedNode.Level > 1)
                     {
                         theNode.Parent.Parent.Nodes.Insert(theNode.Parent.Index, newNode);
+                        makeChange();
                         theNode.Remove();
                         tvIndex.SelectedNode = newNode;
                     }
@@ -310,6 +313,7 @@ namespace Help
                         if (tvIndex.SelectedNode.Level == 1)
                         {
                             tvIndex.Nodes.Insert(theNode.Parent.Index, newNode);
+                            makeChange();
                             theNode.Remove();
                             tvIndex.SelectedNode = newNode;
                         }
@@ -327,6 +331,7 @@ namespace Help
                         nodes = tvIndex.Nodes;
                     }
                     nodes.Insert(theNode.Index - 1, newNode);
+                    makeChange();
                     theNode.Remove();
                     tvIndex.SelectedNode = newNode;
                 }
@@ -592,6 +597,13 @@ namespace Help
             if (targetNode == null)
             {
                 return;
+            }
+            for (TreeNode t = targetNode; t != null; t = t.Parent)
+            {
+                if (t == sourceNode)
+                {
+                    return;
+                }
             }
             TreeNodeCollection nodes;
             if (targetNode.Level > 0)
@@ -895,7 +907,7 @@ namespace Help
             string textHtml = showParentIndex(node) + "<font color='#003300'><b>" + TitleText + ":</b></font><br>\n";
             if (linkOnly)
             {
-                textHtml = "<a href=\"#" + TitleText + "\">" + showParentIndex(node) + "<font size='2'>" + TitleText + ":</font><br>\n";
+                textHtml = "<a href=\"#" + TitleText + "\">" + showParentIndex(node) + "<font size='2'>" + TitleText + ":</font></a><br>\n";
             }
             else
             {
@@ -1266,6 +1278,7 @@ namespace Help
                             {
                                 tvIndex.SelectedNode.Parent.Nodes.Remove(tvIndex.SelectedNode);
                             }
+                            makeChange();
                         }
                     }
                 }
@@ -1305,9 +1318,10 @@ namespace Help
                 string Htmltext = loadHelpWeb("<ALL>");
                 // StreamWriter writes UTF-8 by default, which matches the charset declared in
                 // httpHead.
-                StreamWriter sw = new StreamWriter(exportHelper.FileName);
-                sw.Write(Htmltext);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(exportHelper.FileName))
+                {
+                    sw.Write(Htmltext);
+                }
             }
         }
         #endregion
