@@ -7,7 +7,7 @@ namespace TalsaVia
         private BACnetEnums.BACNET_CONFIRMED_SERVICE serviceChoice;
         private static BACNET_CONFIRMED_SERVICE_ACK_DATA service_ack_data;
 
-        public BACnetComplexACKPDU(BACnetEnums.BACNET_CONFIRMED_SERVICE serviceChoice) : base(BACnetEnums.BACNET_PDU_TYPE.PDU_TYPE_CONFIRMED_SERVICE_REQUEST)
+        public BACnetComplexACKPDU(BACnetEnums.BACNET_CONFIRMED_SERVICE serviceChoice) : base(BACnetEnums.BACNET_PDU_TYPE.PDU_TYPE_COMPLEX_ACK)
         {
             this.serviceChoice = serviceChoice;
         }
