@@ -201,6 +201,8 @@ namespace TalsaVia
                         return EnumeratedMessage(typeEnumerated, property);
                     case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_BIT_STRING:
                         return BistringMessgae(property);
+                    case BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_DOUBLE:
+                        return typeDouble.ToString("G");
                     default:
                         return tag.ToString();
                 }
@@ -272,6 +274,14 @@ namespace TalsaVia
             if ((int)property < BACnetPropertyTag.PropertyTag.Length)
             {
                 BACnetEnums.BACNET_APPLICATION_TAG tag = BACnetPropertyTag.PropertyTag[(int)property];
+                if (isNaN && (tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_REAL ||
+                              tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_UNSIGNED_INT ||
+                              tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_SIGNED_INT ||
+                              tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_ENUMERATED))
+                {
+                    result = false;
+                    return null;
+                }
                 result = true;
                 if (tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_BOOLEAN)
                 {
@@ -289,7 +299,9 @@ namespace TalsaVia
                     if (TFvalue < 0.0f)
                         TFvalue = 0.0f;
 
-                    uint intValue =(uint) TFvalue;
+                    uint intValue;
+                    if (!uint.TryParse(value.Trim(), out intValue))
+                        intValue =(uint) TFvalue;
                     return bacdcode.encode_application_unsigned(intValue);
                 }
                 else if (tag == BACNET_APPLICATION_TAG.BACNET_APPLICATION_TAG_SIGNED_INT)
