@@ -85,6 +85,10 @@ namespace TalsaVia.BacnetBase
                         return -1;
                     }
                 }
+                else if (apdu_len < 0)
+                {
+                    return -1;
+                }
             }
             return len;
         }
