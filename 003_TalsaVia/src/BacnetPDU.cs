@@ -327,7 +327,7 @@ namespace TalsaVia
                     pos += len;
                     len = bacdcode.decode_object_id(apdu, ref objectType, ref wh_object_id, pos);
                     //object_type is 10 bit enum
-                    if (objectType < 54)
+                    if (objectType < 1024)
                     {
                         object_Type = (BACnetEnums.BACNET_OBJECT_TYPE)objectType;
                     }
@@ -359,7 +359,7 @@ namespace TalsaVia
                 }
                 else
                 {
-                    message += bacutility.EnumName(object_Type.ToString().Substring("OBJECT_".Length) + "-" + object_Inst.ToString());
+                    message += bacutility.EnumName(object_Type.ToString().Replace("OBJECT_", "") + "-" + object_Inst.ToString());
                 }
                 return message;
             }
