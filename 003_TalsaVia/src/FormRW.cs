@@ -316,7 +316,7 @@ namespace TalsaVia
 
             if (!timer1.Enabled)
             {
-                if (isBACnetEnum)
+                if (isBACnetEnum || isBACnetBoolean)
                 {
                     cmbSelect.SelectedItem = value;
                 }
