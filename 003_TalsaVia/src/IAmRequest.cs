@@ -102,7 +102,7 @@ namespace TalsaVia
             else
                 pos += pdu_len;
 
-            this.iamDevice.AddressEntry.SegmentationSupported = (BACnetEnums.BACNET_SEGMENTATION)vendor_id;
+            BACnetEnums.BACNET_SEGMENTATION segmentation = (BACnetEnums.BACNET_SEGMENTATION)vendor_id;
 
             pdu_len = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value, pos);
             pos += pdu_len;
@@ -118,6 +118,7 @@ namespace TalsaVia
                 ushort vendor_id16 = (ushort)vendor_id;
                 this.iamDevice = new BACnet_IAM_Device(DeviceId);
                 this.iamDevice.AddressEntry = Address.address_add(DeviceId, vendor_id16, max_apdu, BACnet_NPDU_Data.src, BACnet_NPDU_Data.FromMAC);
+                this.iamDevice.AddressEntry.SegmentationSupported = segmentation;
                 return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_OK;
             }
         }
