@@ -154,6 +154,7 @@ namespace TalsaVia
                     BACnet_Device_Address t = BACnetNPDUData.dest;
                     BACnetNPDUData.dest = BACnetNPDUData.src;
                     BACnetNPDUData.src = t;
+                    BACnetNPDUData.hop_count = 255;
                 }
                 else
                 {
