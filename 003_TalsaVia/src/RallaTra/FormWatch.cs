@@ -123,7 +123,7 @@ namespace TalsaVia.RallaTra
         private void FormWatch_FormClosing(object sender, FormClosingEventArgs e)
         {
             ClearObjects();
-            e.Cancel = true;
+            e.Cancel = (e.CloseReason == CloseReason.UserClosing);
 
         }
 
