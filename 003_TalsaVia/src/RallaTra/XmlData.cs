@@ -54,8 +54,12 @@ namespace TalsaVia.RallaTra
 
                         if (employee.Name == "MAIN")
                         {
-                            if (UInt16.TryParse(employee.GetAttribute("PORT"), out Port) && UInt32.TryParse(employee.GetAttribute("DEVICE_ID"), out DeviceInsatnce))
+                            UInt16 port;
+                            UInt32 device;
+                            if (UInt16.TryParse(employee.GetAttribute("PORT"), out port) && UInt32.TryParse(employee.GetAttribute("DEVICE_ID"), out device))
                             {
+                                Port = port;
+                                DeviceInsatnce = device;
                                 if (DeviceInsatnce >= 0 && DeviceInsatnce < 0x3fffff)
                                 {
                                     Interface = employee.GetAttribute("INTERFACE"); 
