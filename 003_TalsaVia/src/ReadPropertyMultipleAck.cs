@@ -58,8 +58,7 @@ namespace TalsaVia
                 return false;
             pos += len;
             len = bacdcode.decode_enumerated(apdu, len_value_type, ref property, pos);
-            if (property < (uint)BACnetEnums.BACNET_PROPERTY_ID.MAX_BACNET_PROPERTY_ID)
-                object_property = (BACnetEnums.BACNET_PROPERTY_ID)property;
+            object_property = (BACnetEnums.BACNET_PROPERTY_ID)property;
             // the standard permits not having array_index in case of "ALL" otherwise the response NACKS
             pos += len;
 
