@@ -104,10 +104,7 @@ namespace TalsaVia
                 }
                 pos += 1;
                 len = bacdcode.decode_object_id(apdu, ref objecttype, ref BACnetReadAccessData.object_instance, pos);
-                if (objecttype < 54)
-                {
-                    BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)objecttype;
-                }
+                BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)objecttype;
                 pos += len;
                 if (!bacdcode.decode_is_opening_tag_number(apdu, 1, pos))
                 {
