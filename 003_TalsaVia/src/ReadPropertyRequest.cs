@@ -78,10 +78,7 @@ namespace TalsaVia
                 pos++;
                 pos +=len;
                 len = bacdcode.decode_object_id(apdu, ref object_type, ref BACnetReadAccessData.object_instance, (pos));
-                if(object_type < 54)
-                {
-                    BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)object_type;
-                }
+                BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)object_type;
                 pos += len;
                 len = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value, pos);
                 if(tag_number != 1)
@@ -91,10 +88,7 @@ namespace TalsaVia
                 }
                 pos += len;
                 len = bacdcode.decode_enumerated(apdu, len_value, ref enumValue, pos);
-                if(enumValue < 387)
-                {
-                    BACnetReadAccessData.listOfProperties[0].propertyIdentifier = (BACnetEnums.BACNET_PROPERTY_ID)enumValue;
-                }
+                BACnetReadAccessData.listOfProperties[0].propertyIdentifier = (BACnetEnums.BACNET_PROPERTY_ID)enumValue;
                 pos += len;
                 if (pos < apdu.Length)
                 {
@@ -124,6 +118,12 @@ namespace TalsaVia
                 {
                     BACnetReadAccessData.listOfProperties[0].propertyArrayIndex = 0xFFFFFFFF;
                 }
+            }
+            else
+            {
+                BACnetReadAccessData = new BACnet_Read_Access_Data(1);
+                BACnetReadAccessData.listOfProperties[0].error_code = BACnetEnums.BACNET_ERROR_CODE.ERROR_CODE_REJECT_MISSING_REQUIRED_PARAMETER;
+                return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_REJECT;
             }
             //check for errors 
             if (pos < apdu.Length)
