@@ -14,7 +14,7 @@ namespace TalsaVia
         bool closed = true;
         Socket serverSocket;
 
-        byte[] byteData = new byte[1024];
+        byte[] byteData = new byte[4096];
         int port = 0xBAC0;
         bool hadError = false;
         bool fault = false;
@@ -195,6 +195,8 @@ namespace TalsaVia
             {
                 BACnetMessageCenter.ShowMessage(ex.Message);
                 faultmessage = "UDP Socket : " + ex.Message;
+                if (serverSocket != null)
+                    serverSocket.Close();
                 return false;
             }
         }
