@@ -112,10 +112,7 @@ namespace TalsaVia
                 Index++;
                 pos = pos + Index;
                 Index = bacdcode.decode_object_id(apdu, ref decoded_value, ref BACnetReadAccessData.object_instance, pos);
-                if (decoded_value < 54)
-                {
-                    BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)decoded_value;
-                }
+                BACnetReadAccessData.object_type = (BACnetEnums.BACNET_OBJECT_TYPE)decoded_value;
                 
                 pos = pos + Index;
                 Index = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value, pos);
@@ -126,10 +123,7 @@ namespace TalsaVia
                 }
                 pos = pos + Index;
                 Index = bacdcode.decode_enumerated(apdu, len_value, ref decode_enum, pos);
-                if (decode_enum < 387)
-                {
-                    BACnetReadAccessData.listOfProperties[0].propertyIdentifier = (BACnetEnums.BACNET_PROPERTY_ID)decode_enum;
-                }
+                BACnetReadAccessData.listOfProperties[0].propertyIdentifier = (BACnetEnums.BACNET_PROPERTY_ID)decode_enum;
                 pos = pos + Index;
                 Index = bacdcode.decode_tag_number_and_value(apdu, ref tag_number, ref len_value, pos);
                 if (tag_number == 2 && pos < apdu.Length)
@@ -161,6 +155,16 @@ namespace TalsaVia
                     }
                     BACnetReadAccessData.listOfProperties[0].application_data = tmpByte;
                 }
+                else
+                {
+                    BACnetReadAccessData.listOfProperties[0].error_code = BACnetEnums.BACNET_ERROR_CODE.ERROR_CODE_REJECT_INVALID_TAG;
+                    return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_REJECT;
+                }
+            }
+            else
+            {
+                BACnetReadAccessData.listOfProperties[0].error_code = BACnetEnums.BACNET_ERROR_CODE.ERROR_CODE_REJECT_MISSING_REQUIRED_PARAMETER;
+                return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_REJECT;
             }
             return AckRP();
         }
