@@ -410,11 +410,11 @@ namespace TalsaVia
                         }
                         else
                         {
-                            len = BACnet_Application_Data_Value.bacapp_decode_data(apdu, type, lenvaluetype, pos);
-                            if (len >= 0 && len < apdu.Length - pos)
+                            len = BACnet_Application_Data_Value.bacapp_decode_data(apdu, type, lenvaluetype, pos + tag_len);
+                            if (len >= 0 && len <= apdu.Length - pos - tag_len)
                             {
-                                prop_ref.application_data = new byte[len + 1];
-                                for (int i = 0; i < len + 1; i++)
+                                prop_ref.application_data = new byte[tag_len + len];
+                                for (int i = 0; i < tag_len + len; i++)
                                 {
                                     prop_ref.application_data[i] = apdu[pos + i];
                                 }
@@ -424,12 +424,12 @@ namespace TalsaVia
                                 return false;
                             }
                         }
-                        pos += len;
+                        pos += tag_len + len;
 
                     }
                     else if (lenvaluetype > 0)
                     {
-                        pos += (int)lenvaluetype;
+                        pos += tag_len + (int)lenvaluetype;
                     }
                     else
                     {
