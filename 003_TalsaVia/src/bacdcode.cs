@@ -586,7 +586,7 @@ namespace TalsaVia
             int len = 0;
             if (decode_is_context_tag_with_length(apdu, tag_number, ref len, pos))
             {
-                if (apdu[pos] == 0)
+                if (apdu[pos + len] == 0)
                 {
                     boolean_value = false;
                 }
