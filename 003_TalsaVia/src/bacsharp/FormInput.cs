@@ -79,7 +79,7 @@ namespace bacsharp
             this.Name = "FormInput";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "FormInput";
+            base.Text = "FormInput";
             this.ResumeLayout(false);
             this.PerformLayout();
 
