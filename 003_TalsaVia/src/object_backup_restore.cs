@@ -51,9 +51,10 @@ namespace TalsaVia
             {
                 string codeStr = Objects_To_JSON();
 
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(fileName);
-                writer.Write(codeStr);
-                writer.Close();
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(fileName))
+                {
+                    writer.Write(codeStr);
+                }
             }
             catch (Exception ex)
             {
@@ -75,8 +76,9 @@ namespace TalsaVia
                     JSON_To_Objects(JS2Object);
                 }
             }
-            catch (Exception) 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 
             }
            
