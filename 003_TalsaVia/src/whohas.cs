@@ -31,7 +31,7 @@ namespace TalsaVia
 
         public static void updateObjects(ToolStripComboBox tscb)
         {
-            if (objects.Count != tscb.Items.Count)
+            if (objects.Count != tscb.Items.Count || !objects.Select(o => o.Text).SequenceEqual(tscb.Items.Cast<object>().Select(o => o as string)))
             {
                 tscb.Items.Clear();
 
