@@ -245,6 +245,29 @@ namespace Tests
                 f.Close();
                 Assert.Equal(new[] { "訊息|內容已修改，是否要儲存?" }, seen);
                 Assert.Contains("Titel=\"B\"", File.ReadAllText(file));
+
+                // Moving or deleting a topic is a change too.
+                f = EditForm(out tree, out editor);
+                PickFile(file);
+                Click(f, "tsbOpen_Click");
+                tree.SelectedNode = tree.Nodes[0];
+                AddTopic(f, "C");
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Click(f, "tsbSave_Click");
+                Click(f, "tsbUpper_Click");
+                Reply(seen, DialogResult.Yes);
+                f.Close();
+                Assert.True(File.ReadAllText(file).IndexOf("Titel=\"C\"") < File.ReadAllText(file).IndexOf("Titel=\"B\""));
+                f = EditForm(out tree, out editor);
+                PickFile(file);
+                Click(f, "tsbOpen_Click");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Reply(new List<string>(), DialogResult.Yes);
+                Call(f, "tvIndex_KeyDown", null, new KeyEventArgs(Keys.Delete));
+                Reply(seen, DialogResult.Yes);
+                f.Close();
+                Assert.Equal(3, seen.Count);
+                Assert.DoesNotContain("Titel=\"C\"", File.ReadAllText(file));
                 File.Delete(file);
             });
         }
