@@ -208,7 +208,15 @@ namespace Tests
                     f.Show();
                     Field<ComboBox>(f, "cmbGroup").SelectedItem = "normal";
                     Assert.Contains("pump", Field<ListBox>(f, "lsbSubroutine").Items.Cast<string>());
+                    // An edit is kept when another group is chosen before the dialog closes.
+                    Click(f, "btnAdd_Click");
+                    Field<TextBox>(f, "txtName").Text = "valve";
+                    Field<RichTextBox>(f, "rtbCode").Text = "bo2 = bi2\n";
+                    Click(f, "btnAckAdd_Click");
+                    Field<ComboBox>(f, "cmbGroup").SelectedItem = "類比";
+                    f.Close();
                 }
+                Assert.Contains("valve", File.ReadAllText(Path.Combine(Application.StartupPath, "subuser.xml")));
             }), "subuser.xml", "sub.xml");
         }
     }
