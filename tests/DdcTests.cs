@@ -26,7 +26,8 @@ namespace Tests
             "else\n" +
             "\tav2 = ai1 + ai2 + 0x1F\n" +
             "endif\n" +
-            "bv2 = ondelay(bi3, 10)\n";
+            "bv2 = ondelay(bi3, 10)\n" +
+            "av3 = 3000000000\n";
 
         static TextEditorControl Editor(string text)
         {
@@ -63,7 +64,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 RichTextBox messages = new RichTextBox();
-                TextEditorControl editor = Editor("#password = 0\n   zz8 = 2\nav1 = foo(ai1)\nav2 = gate(bi1)\nelse\n");
+                TextEditorControl editor = Editor("#password = 0\n   zz8 = 2\nav1 = foo(ai1)\nav2 = gate(bi1)\nav3 = gate(bi1, bi2 \nelse\n");
                 DDC_Coder coder = new DDC_Coder(editor, messages);
                 Assert.NotNull(coder.Code);
                 Assert.Contains(LangTools.GetString("sPasswordRange") + "0", messages.Text);
@@ -71,10 +72,11 @@ namespace Tests
                 Assert.Contains(LangTools.GetString("sTooFewParameters") + " : 2", messages.Text);
                 Assert.Contains(LangTools.GetString("sElseNeedIf"), messages.Text);
                 Assert.Contains(LangTools.GetString("sUnknowParameter") + " : zz8", messages.Text);
+                Assert.Contains(LangTools.GetString("sSyntaxErrNeedBrackets"), messages.Text);
                 Assert.Contains(Ui.Field<List<TextMarker>>(editor.Document.MarkerStrategy, "Markers"),
                     m => Ui.Field<int>(m, "Offset") == editor.Text.IndexOf("zz8") && Ui.Field<int>(m, "Length") == 3);
                 // 參數個數與 if 結構只提示、畫底線，不計入錯誤數
-                Assert.Equal(3, coder.ErrorCount);
+                Assert.Equal(4, coder.ErrorCount);
             });
         }
 
