@@ -107,6 +107,18 @@ namespace Tests
                     Reply(seen);
                     Click(f, "tsbApply_Click");
                     Assert.False(Field<ToolStripButton>(f, "tsbApply").Enabled);
+                    // The value still shown after a write keeps taking the pane's edits.
+                    Field<TabControl>(f, "tabControl1").SelectedTab = Field<TabPage>(f, "tabPage3");
+                    AvBvControl av = Field<AvBvControl>(f, "avControl");
+                    TreeView avTree = Field<TreeView>(av, "trvIO");
+                    TextBox avName = Field<TextBox>(Field<ObjectConfig>(av, "IOConfig"), "txtName");
+                    avTree.SelectedNode = avTree.Nodes[0].Nodes[1];
+                    avName.Text = "Return";
+                    Reply(seen);
+                    Click(f, "tsbApply_Click");
+                    avName.Text = "Return 2";
+                    avTree.SelectedNode = avTree.Nodes[0].Nodes[0];
+                    Assert.Equal("Return 2", ((basicObject)avTree.Nodes[0].Nodes[1].Tag).ObjectName);
                     Reply(seen);
                     Click(g, "tsmiReadIO_Click");
                     Assert.Equal("ai0 " + name, IoTree(g).Nodes[0].Text);
