@@ -88,6 +88,10 @@ namespace Tests
                 File.Delete(csv);
 
                 Assert.Equal(Gateway, other.Data);
+                // The enable button turns a loaded, enabled gateway off.
+                Assert.True(other.EnablePort);
+                Field<ToolStripButton>(other, "tsbEnabled").PerformClick();
+                Assert.False(other.EnablePort);
             });
         }
 
