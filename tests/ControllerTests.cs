@@ -57,7 +57,7 @@ namespace Tests
         static TreeView IoTree(MainForm f)
         {
             Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
-            return Field<TreeView>(Field<IoContro1>(f, "ioContro1"), "trvIO");
+            return Field<TreeView>(Field<IoControl>(f, "ioControl1"), "trvIO");
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace Tests
                     Click(f, "tsmiReadIO_Click");
                     TreeView tree = IoTree(f);
                     tree.SelectedNode = tree.Nodes[0];
-                    Field<TextBox>(Field<ObjectConfig>(Field<IoContro1>(f, "ioContro1"), "IOConfig"), "txtName").Text = name;
+                    Field<TextBox>(Field<ObjectConfig>(Field<IoControl>(f, "ioControl1"), "IOConfig"), "txtName").Text = name;
                     tree.SelectedNode = tree.Nodes[1];
                     Assert.True(Field<ToolStripButton>(f, "tsbApply").Enabled);
                     Reply(seen);
@@ -140,7 +140,7 @@ namespace Tests
                 Run(() =>
                 {
                     IoTree(f).SelectedNode = IoTree(f).Nodes[0];
-                    Call(Field<IoContro1>(f, "ioContro1"), "trvIO_DoubleClick", null, EventArgs.Empty);
+                    Call(Field<IoControl>(f, "ioControl1"), "trvIO_DoubleClick", null, EventArgs.Empty);
                 });
                 ListBox watched = Field<ListBox>(Field<FormWatch>(f, "fmWatch"), "lsbObjects");
                 Assert.True(WaitFor(() => watched.Items.Count == 1 && (string)watched.Items[0] == "Present Value:18.5"));

@@ -82,7 +82,7 @@ namespace BralaNex
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.textEditorControl1 = new ICSharpCode.TextEditor.TextEditorControl();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.ioContro1 = new BralaNex.IO.IoContro1();
+            this.ioControl1 = new BralaNex.IO.IoControl();
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.avControl = new BralaNex.IO.AvBvControl();
             this.tabPage4 = new System.Windows.Forms.TabPage();
@@ -527,16 +527,16 @@ namespace BralaNex
             // 
             // tabPage2
             // 
-            this.tabPage2.Controls.Add(this.ioContro1);
+            this.tabPage2.Controls.Add(this.ioControl1);
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.Text = "IO";
             // 
-            // ioContro1
+            // ioControl1
             // 
-            this.ioContro1.btnChange = this.tsbApply;
-            this.ioContro1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ioContro1.MForm = this;
-            this.ioContro1.Name = "ioContro1";
+            this.ioControl1.btnChange = this.tsbApply;
+            this.ioControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ioControl1.MForm = this;
+            this.ioControl1.Name = "ioControl1";
             // 
             // tabPage3
             // 
@@ -719,7 +719,7 @@ namespace BralaNex
         private System.Windows.Forms.TabPage tabPage1;
         private ICSharpCode.TextEditor.TextEditorControl textEditorControl1;
         private System.Windows.Forms.TabPage tabPage2;
-        private BralaNex.IO.IoContro1 ioContro1;
+        private BralaNex.IO.IoControl ioControl1;
         private System.Windows.Forms.TabPage tabPage3;
         private BralaNex.IO.AvBvControl avControl;
         private System.Windows.Forms.TabPage tabPage4;

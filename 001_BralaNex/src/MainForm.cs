@@ -253,7 +253,7 @@ namespace BralaNex
             ioCoding.Code = data;
             putPortTag(ioCoding.DeviceTagCode == defined.DeviceTagCode ? ioCoding.DeviceTag : null);
             loadIO();
-            ioContro1.putObjectSetup(ioCoding.IOs);
+            ioControl1.putObjectSetup(ioCoding.IOs);
             avControl.putObjectSetup(ioCoding.AVs);
             bvControl.putObjectSetup(ioCoding.BVs);
             ucTranslator1.Data = ioCoding.GatewayData;
@@ -265,11 +265,11 @@ namespace BralaNex
         /// </summary>
         void tsbApply_Click(object sender, EventArgs e)
         {
-            ioContro1.EndEdit();
+            ioControl1.EndEdit();
             avControl.EndEdit();
             bvControl.EndEdit();
             loadIO();
-            ioCoding = new IO_Coding(ioCoding.DeviceName, ioCoding.DeviceDescription, portTag(), ioContro1.getObjectSetup(),
+            ioCoding = new IO_Coding(ioCoding.DeviceName, ioCoding.DeviceDescription, portTag(), ioControl1.getObjectSetup(),
                 avControl.getObjectSetup(), bvControl.getObjectSetup(), ioCoding.NtcData, ucTranslator1.Data);
             if (writeFile(DDC_Const.Data_File_instance, ioCoding.Code, false, null))
                 tsbApply.Enabled = false;
@@ -310,9 +310,9 @@ namespace BralaNex
         void loadIO()
         {
             if (defined.isLANNOTRA)
-                ioContro1.LoadIO(lannotraInternalIO1.IOs, lannotraExtIo1.Module_Types);
+                ioControl1.LoadIO(lannotraInternalIO1.IOs, lannotraExtIo1.Module_Types);
             else
-                ioContro1.LoadIO(ioPortControl1.IO_Types);
+                ioControl1.LoadIO(ioPortControl1.IO_Types);
         }
 
         void tabControl1_SelectedIndexChanged(object sender, EventArgs e)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace BralaNex.IO
 {
-	public class IoContro1 : UserControl
+	public class IoControl : UserControl
 	{
 		public System.Windows.Forms.ToolStripButton btnChange;
 		private System.Windows.Forms.SplitContainer splitContainer1;
@@ -40,7 +40,7 @@ namespace BralaNex.IO
 			trvIO.Nodes.Clear();
 		}
 		
-		public IoContro1(){
+		public IoControl(){
 			//
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
@@ -348,7 +348,7 @@ namespace BralaNex.IO
       System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("Waiting");
       System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("Waiting");
       System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode("Waiting");
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IoContro1));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IoControl));
       BralaNex.IO.basicObject basicObject1 = new BralaNex.IO.basicObject();
       this.splitContainer1 = new System.Windows.Forms.SplitContainer();
       this.trvIO = new System.Windows.Forms.TreeView();
@@ -441,12 +441,12 @@ namespace BralaNex.IO
       this.IOConfig.TabIndex = 0;
       this.IOConfig.Visible = false;
       // 
-      // IoContro1
+      // IoControl
       // 
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.Controls.Add(this.splitContainer1);
-      this.Name = "IoContro1";
+      this.Name = "IoControl";
       this.Size = new System.Drawing.Size(657, 376);
       this.splitContainer1.Panel1.ResumeLayout(false);
       this.splitContainer1.Panel2.ResumeLayout(false);
