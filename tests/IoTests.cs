@@ -1,5 +1,5 @@
 /*
- * 001_BralaNex 的 IO 設定: IO_Coding 的編碼來回, 閘道表 (ucTranslator) 與 CSV,
+ * BralaNex 的 IO 設定: IO_Coding 的編碼來回, 閘道表 (ucTranslator) 與 CSV,
  * 連接埠類別選單, 以及尋找控制器 (UDP 47832) 對本機 stand-in 的各個命令與 FormConfig。
  * 要在 xvfb 下以 MONO_IOMAP=all 執行; stand-in 要先建置 (stubs/ControllerStandIn)。
  */

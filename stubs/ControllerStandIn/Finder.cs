@@ -1,5 +1,5 @@
 // Part of the controller stand-in (stubs/ControllerStandIn, see Program.cs), which stands in for the DDC controller.
-// The controller's finder protocol on UDP 47832, as 001_BralaNex's ezUdpClient and DDC32eFinder speak it:
+// The controller's finder protocol on UDP 47832, as BralaNex's ezUdpClient and DDC32eFinder speak it:
 // who-is 0x71 (broadcast or unicast, optionally with the device's name) answered with the 132-byte reply;
 // write MAC 0x72 and write network config 0x73 (IP, mask, gateway, port, DHCP, name = device instance),
 // stored and shown in later replies; restart 0x77 answered with a short text. Requests carry 0xBAD8 and
