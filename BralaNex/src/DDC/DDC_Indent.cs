@@ -133,11 +133,11 @@ namespace BralaNex.DDC
             get
             {
                 this.listIF.Clear();
-                int totalNumberOfLines = ((TextEditorControlBase)this.txtEditor).Document.TotalNumberOfLines;
+                int totalNumberOfLines = this.txtEditor.Document.TotalNumberOfLines;
                 string str = "";
                 for (int i = 0; i < totalNumberOfLines; i++)
                 {
-                    LineSegment lineSegment = ((TextEditorControlBase)this.txtEditor).Document.GetLineSegment(i);
+                    LineSegment lineSegment = this.txtEditor.Document.GetLineSegment(i);
                     List<TextWord> words = lineSegment.Words;
                     if (words != null && (words.Count > 0 || i < totalNumberOfLines - 1))
                     {
