@@ -101,8 +101,7 @@ namespace BralaNex.UcpClient
                     throw this.exception;
                 }
                 thread1.Abort();
-                string errorMessage = string.Format("UcpClient timed out", new object[0]);
-                throw new TimeoutException(errorMessage);
+                throw new TimeoutException("UcpClient timed out");
             }
             return null;
         }
@@ -112,14 +111,7 @@ namespace BralaNex.UcpClient
             if (this.connection != null)
             {
                 IPEndPoint sendTo = new IPEndPoint(System.Net.IPAddress.Parse(this._hostname), this._port);
-                try
-                {
-                    this.connection.Send(data, Length, sendTo);
-                }
-                catch
-                {
-                    throw;
-                }
+                this.connection.Send(data, Length, sendTo);
             }
         }
 
