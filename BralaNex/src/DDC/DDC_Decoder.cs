@@ -145,7 +145,7 @@ namespace BralaNex.DDC
                             showMessage("Byte[" + offset.ToString() + "], " + LangTools.GetString("sExpectedA") + " const_End", true);
                             return;
                         }
-                        if (DDC_Code[offset] != 63)
+                        if (DDC_Code[offset] != (byte)FunctionEnum.ParameterType.const_End)
                         {
                             showMessage("Byte[" + offset.ToString() + "] = 0x" + DDC_Code[offset].ToString("X").PadLeft(2, '0') +
                                 ", " + LangTools.GetString("sExpectedA") + " const_End", true);
