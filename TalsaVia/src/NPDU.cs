@@ -263,7 +263,7 @@ namespace TalsaVia
                 {
                     str += "\n<" + listOfProperties[i].propertyIdentifier.ToString();
 
-                    if (listOfProperties[i].propertyArrayIndex != 0xFFFFFFFF)
+                    if (listOfProperties[i].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL)
                     {
                         str += "[" + listOfProperties[i].propertyArrayIndex.ToString() + "]";
                     }

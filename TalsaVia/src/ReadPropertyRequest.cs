@@ -33,7 +33,7 @@ namespace TalsaVia
                     {
                         lstAPDU.Add(bacdcode.encode_context_enumerated(1, (uint)BACnetReadAccessData.listOfProperties[0].propertyIdentifier));
                     }
-                    if (BACnetReadAccessData.listOfProperties[0].propertyArrayIndex != 0xFFFFFFFF && BACnetReadAccessData.listOfProperties[0].propertyIdentifier != BACnetEnums.BACNET_PROPERTY_ID.PROP_PRESENT_VALUE)
+                    if (BACnetReadAccessData.listOfProperties[0].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL && BACnetReadAccessData.listOfProperties[0].propertyIdentifier != BACnetEnums.BACNET_PROPERTY_ID.PROP_PRESENT_VALUE)
                     {
                         lstAPDU.Add(bacdcode.encode_context_unsigned(2, BACnetReadAccessData.listOfProperties[0].propertyArrayIndex));
                     }
@@ -116,7 +116,7 @@ namespace TalsaVia
                 }
                 else
                 {
-                    BACnetReadAccessData.listOfProperties[0].propertyArrayIndex = 0xFFFFFFFF;
+                    BACnetReadAccessData.listOfProperties[0].propertyArrayIndex = BACnetConst.BACNET_ARRAY_ALL;
                 }
             }
             else
@@ -153,7 +153,7 @@ namespace TalsaVia
                 /* context 1 property id */
                 lstData.Add(bacdcode.encode_context_enumerated(1, (uint)rpdata.listOfProperties[0].propertyIdentifier));
                 /* context 2 array index optional */
-                if (rpdata.listOfProperties[0].propertyArrayIndex != 0xFFFFFFFF)
+                if (rpdata.listOfProperties[0].propertyArrayIndex != BACnetConst.BACNET_ARRAY_ALL)
                 {
                     lstData.Add(bacdcode.encode_context_unsigned(2, rpdata.listOfProperties[0].propertyArrayIndex));
                 }
