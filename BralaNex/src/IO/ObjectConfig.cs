@@ -114,18 +114,11 @@ namespace BralaNex.IO
         {
             get
             {
-                try
-                {
-                    if (cmbUnit.SelectedIndex < 0)
-                        throw new InvalidOperationException();
+                if (cmbUnit.SelectedIndex >= 0)
                     return (BACnetEnums.BACNET_ENGINEERING_UNITS)cmbUnit.SelectedIndex;
-                }
-                catch
-                {
-                    if (ioType == IOV_Type.ao)
-                        return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT;
-                    return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
-                }
+                if (ioType == IOV_Type.ao)
+                    return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_PERCENT;
+                return BACnetEnums.BACNET_ENGINEERING_UNITS.UNITS_NO_UNITS;
             }
             set
             {
