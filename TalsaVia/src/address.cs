@@ -107,7 +107,16 @@ namespace TalsaVia
             get
             {
                 List<uint> ret = new List<uint>();
-                foreach (uint all in Address_Cache.Keys)
+                uint[] keys;
+                try
+                {
+                    keys = Address_Cache.Keys.ToArray();
+                }
+                catch
+                {
+                    return ret;     // 收到 I-Am 時正在變更, 下次再檢查
+                }
+                foreach (uint all in keys)
                 {
                     try
                     {
@@ -407,16 +416,7 @@ namespace TalsaVia
                 AskWhoIs(need);
             }
 
-            uint[] allDevs;
-            try
-            {
-                allDevs = Address_Cache.Keys.ToArray();
-            }
-            catch
-            {
-                return;     // 收到 I-Am 時正在變更, 下次再檢查
-            }
-            foreach (uint key in allDevs)
+            foreach (uint key in AllDevices)
             {
                 if (Address_Cache.ContainsKey(key))
                 {
