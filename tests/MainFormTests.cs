@@ -78,8 +78,11 @@ namespace Tests
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     Reply(seen, DialogResult.Yes);
                     Click(panel, "tsmiDel_Click");
-                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    // With no node selected 新增檔案 has no project to add to and asks for no name.
+                    tree.SelectedNode = null;
                     TypeIn("renamed");
+                    Click(panel, "tsmiNew_Click");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     Click(panel, "tsmiSaveAs_Click");
                     Assert.Equal(1, tree.Nodes[0].ImageIndex);
                     editor.Text = "bv3 = 0\n";
@@ -89,6 +92,9 @@ namespace Tests
                     tree.SelectedNode = tree.Nodes[0];
                     Click(panel, "tsmiSaveProject_Click");
                     Assert.Equal(0, tree.Nodes[0].ImageIndex);
+                    OnDialog(d => d.DialogResult = DialogResult.Yes);
+                    Assert.True(panel.RemoveProject());
+                    Assert.Empty(tree.Nodes);
                 }
                 Assert.Equal("<PELNEMEX_DDC_Project><DDC Name=\"renamed\">bv4 = 0\n</DDC></PELNEMEX_DDC_Project>",
                     System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @">\s+<", "><").Trim());

@@ -269,7 +269,9 @@ namespace BralaNex {
         }
         public bool RemoveProject()
         {
-            return doOpenProject(true);
+            int count = trvProject.Nodes.Count;
+            tsmiRemoveProject_Click(null, null);
+            return trvProject.Nodes.Count < count;
         }
 
         public bool SaveProject()
@@ -671,6 +673,9 @@ namespace BralaNex {
 
         private void tsmiNew_Click(object sender, System.EventArgs e)
         {
+            // With no project loaded or no node selected there is no project to add the file to.
+            if (trvProject.SelectedNode == null)
+                return;
             string newName = inputDDCName("新增 DDC");
             // An empty result (a rejected name) and "*" (cancel) both add nothing.
             if (newName != "" && newName != "*")
