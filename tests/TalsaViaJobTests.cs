@@ -67,6 +67,7 @@ namespace Tests
             Assert.Contains("Room temperature", values);
             Assert.Contains("21.5", values);
             Assert.Contains(values, v => v.StartsWith("*Err") && v.Contains("Unknown Property"));
+            Assert.Equal("Node Type Device", BACnetEnumBitstring.GetEnumName(BACNET_PROPERTY_ID.PROP_NODE_TYPE, 3));
         }
 
         [Fact]

@@ -183,7 +183,7 @@ namespace TalsaVia
 
                 //BACnet node type
                 case BACnetEnums.BACNET_PROPERTY_ID.PROP_NODE_TYPE:
-                    return PargeEnumNames(Enum.GetNames(typeof(BACnetEnums.BACnetLoggingType)), "xx");
+                    return PargeEnumNames(Enum.GetNames(typeof(BACnetEnums.BACnetNodeType)), "xx");
 
                 case BACnetEnums.BACNET_PROPERTY_ID.PROP_DOOR_ALARM_STATE:
                     return PargeEnumNames(Enum.GetNames(typeof(BACnetEnums.BACnetDoorAlarmState)), "xx");
@@ -313,7 +313,7 @@ namespace TalsaVia
 
                 //BACnet Node Type
                 case BACnetEnums.BACNET_PROPERTY_ID.PROP_NODE_TYPE:
-                    return EnumNameParge(Enum.ToObject(typeof(BACnetEnums.BACnetLoggingType), value), "xx");
+                    return EnumNameParge(Enum.ToObject(typeof(BACnetEnums.BACnetNodeType), value), "xx");
 
                 case BACnetEnums.BACNET_PROPERTY_ID.PROP_DOOR_ALARM_STATE:
                     return EnumNameParge(Enum.ToObject(typeof(BACnetEnums.BACnetDoorAlarmState), value), "xx");

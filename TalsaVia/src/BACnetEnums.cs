@@ -1332,6 +1332,32 @@ namespace BACnetEnums
         LOGGING_TYPE_TRIGGERED = 2,
     }
 
+    public enum BACnetNodeType
+    {
+        NODE_TYPE_UNKNOWN = 0,
+        NODE_TYPE_SYSTEM = 1,
+        NODE_TYPE_NETWORK = 2,
+        NODE_TYPE_DEVICE = 3,
+        NODE_TYPE_ORGANIZATIONAL = 4,
+        NODE_TYPE_AREA = 5,
+        NODE_TYPE_EQUIPMENT = 6,
+        NODE_TYPE_POINT = 7,
+        NODE_TYPE_COLLECTION = 8,
+        NODE_TYPE_PROPERTY = 9,
+        NODE_TYPE_FUNCTIONAL = 10,
+        NODE_TYPE_OTHER = 11,
+        NODE_TYPE_SUBSYSTEM = 12,
+        NODE_TYPE_BUILDING = 13,
+        NODE_TYPE_FLOOR = 14,
+        NODE_TYPE_SECTION = 15,
+        NODE_TYPE_MODULE = 16,
+        NODE_TYPE_TREE = 17,
+        NODE_TYPE_MEMBER = 18,
+        NODE_TYPE_PROTOCOL = 19,
+        NODE_TYPE_ROOM = 20,
+        NODE_TYPE_ZONE = 21,
+    }
+
     public enum BACnetRestartReason
     {
         RESTART_REASON_UNKNOWN = 0,
