@@ -110,6 +110,20 @@ namespace Tests
             BacnetLoop.Run(() => BACnetObjectCenter.Task = read);
             Assert.True(BacnetLoop.WaitFor(() => read.Ready || read.Error || read.Idle, 20000));
             Assert.Equal(data, read.File);
+
+            // A read-file answer cut short after its opening tag ends the read in an error at once.
+            using (UdpClient device = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.4"), 47808)))
+            {
+                device.Client.ReceiveTimeout = 5000;
+                BACnet_Atomic_Acess_File_Data part = new BACnet_Atomic_Acess_File_Data { Device_Id = 1004, object_instance = 677 };
+                part.type_stream.requestedOctetCount = 100;
+                BacnetLoop.Run(() => { Address.address_add(1004, IPAddress.Parse("127.0.0.4")); TransactionStateMachine.tsm_set_confirmed_unsegmented_transaction(part, false); });
+                IPEndPoint from = null;
+                byte[] request = device.Receive(ref from);
+                byte[] ack = { 0x81, 0x0A, 0, 11, 0x01, 0x00, 0x30, request[8], 0x06, 0x10, 0x0E };
+                device.Send(ack, ack.Length, from);
+                Assert.True(BacnetLoop.WaitFor(() => part.status == BACnetObject_Access_State.Error, 2000));
+            }
         }
 
         [Fact]

@@ -100,7 +100,11 @@ namespace TalsaVia
         }
         public BACnetEnums.BACNET_DECODE_STATUS toDecode(byte[] apdu, ref int pos, byte invoke_id, BACnet_NPDU_Data BACnet_NPDU_Data)
         {
-            arf_ack_decode_service_request(apdu, ref pos, invoke_id, BACnet_NPDU_Data);
+            if (!arf_ack_decode_service_request(apdu, ref pos, invoke_id, BACnet_NPDU_Data))
+            {
+                TransactionStateMachine.tsm_invoke_id_free(invoke_id, BACnetObject_Access_State.Error, BACnet_NPDU_Data.FromMAC);
+                return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_ERROR;
+            }
             return BACnetEnums.BACNET_DECODE_STATUS.BACNET_STATUS_OK;
         }
     }
