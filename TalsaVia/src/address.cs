@@ -59,8 +59,8 @@ namespace TalsaVia
         };
         public static void Clear()
         {
-            Address_Cache.Clear();
-            NeedAskWhoIsAddr.Clear();
+            lock (Address_Cache) Address_Cache.Clear();
+            lock (Address_Cache) NeedAskWhoIsAddr.Clear();
         }
         public static bool isTimeout(uint device_id)
         {
@@ -80,7 +80,7 @@ namespace TalsaVia
             {
                 if (Address_Cache.ContainsKey(device_id))
                 {
-                    Address_Cache.Remove(device_id);
+                    lock (Address_Cache) Address_Cache.Remove(device_id);
                 }
             }
             catch
@@ -94,7 +94,7 @@ namespace TalsaVia
                 try
                 {
                     if (NeedAskWhoIsAddr.ContainsKey(addr.DeviceInstance) == false)
-                        NeedAskWhoIsAddr.Add(addr.DeviceInstance, new whoisDev(addr.DeviceInstance));
+                        lock (Address_Cache) NeedAskWhoIsAddr.Add(addr.DeviceInstance, new whoisDev(addr.DeviceInstance));
                 }
                 catch
                 {
@@ -237,7 +237,7 @@ namespace TalsaVia
             {
                 if (NeedAskWhoIsAddr.ContainsKey(device_id))
                 {
-                    NeedAskWhoIsAddr.Remove(device_id);
+                    lock (Address_Cache) NeedAskWhoIsAddr.Remove(device_id);
                 }
             }
             catch
@@ -270,7 +270,7 @@ namespace TalsaVia
                 else
                 {
                     addr = new Address_Cache_Entry(theDevice.VendorID, (ushort)theDevice.MAX_APDU, null, theDevice.DeviceInstance, BACnetObjectCenter.myIPAddress);
-                    Address_Cache.Add(theDevice.DeviceInstance, addr);
+                    lock (Address_Cache) Address_Cache.Add(theDevice.DeviceInstance, addr);
                 }
             }
             catch
@@ -290,7 +290,7 @@ namespace TalsaVia
                 }
                 else
                 {
-                    Address_Cache.Add(ace.DeviceInstance, ace);
+                    lock (Address_Cache) Address_Cache.Add(ace.DeviceInstance, ace);
                     return ace;
                 }
             }
@@ -317,7 +317,7 @@ namespace TalsaVia
                     else
                     {
                         addr = new Address_Cache_Entry(venderid, max_apdu, src, device_id, fromMAC);
-                        Address_Cache.Add(device_id, addr);
+                        lock (Address_Cache) Address_Cache.Add(device_id, addr);
                     }
                     WhoIsRemoveDev(device_id);
                     return addr;
@@ -341,7 +341,7 @@ namespace TalsaVia
             try
             {
                 if (NeedAskWhoIsAddr.ContainsKey(device_id) == false)
-                    NeedAskWhoIsAddr.Add(device_id, new whoisDev(device_id));
+                    lock (Address_Cache) NeedAskWhoIsAddr.Add(device_id, new whoisDev(device_id));
             }
             catch
             {
@@ -425,7 +425,7 @@ namespace TalsaVia
                         if (Address_Cache[key].NeedUpdate((uint)ms))
                         {
                             if (NeedAskWhoIsAddr.ContainsKey(key) == false)
-                                NeedAskWhoIsAddr.Add(key, new whoisDev(key));
+                                lock (Address_Cache) NeedAskWhoIsAddr.Add(key, new whoisDev(key));
                         }
                     }
                     catch
