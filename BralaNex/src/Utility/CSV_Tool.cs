@@ -2,9 +2,9 @@
  * Reads and writes comma-separated tables as lists of string arrays, one array for each non-empty
  * line. fromCSV decodes the whole file into text, using an encoding chosen from
  * LangTools.LanguageType. It then strips // comments and trailing commas and splits each line.
- * toCSV joins the rows back with commas and writes them in code page 950. A comma inside a field
- * travels as the escape %2C in both directions, and both methods report failures with a MessageBox
- * instead of throwing.
+ * toCSV joins the rows back with commas and writes them in GetCodeType's encoding (BIG5 also under
+ * en-US, which fromCSV reads as ASCII). A comma inside a field travels as the escape %2C in both
+ * directions, and both methods report failures with a MessageBox instead of throwing.
  */
 using System;
 using System.Collections.Generic;
@@ -147,7 +147,7 @@ namespace BralaNex.Utility
             {
                 try
                 {
-                    byte[] b = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(950), System.Text.Encoding.Unicode.GetBytes(returnData));
+                    byte[] b = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.GetEncoding(GetCodeType()), System.Text.Encoding.Unicode.GetBytes(returnData));
                     // FileMode.Create replaces any existing file.
                     using (FileStream fsIn = new FileStream(filename, System.IO.FileMode.Create))
                     {
